@@ -1,0 +1,318 @@
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+using UnityEngine.Advertisements;
+using System;
+
+public partial class Game : MonoBehaviour {
+
+	// init free view page.
+	void initFreeView() {
+		// background
+		GameObject bg5 = new GameObject ();
+		bg5.AddComponent<Image> ().canvasRenderer.SetColor (new Color (0f, 0f, 0f, 0.5f));
+		var bg_rect5 = bg5.GetComponent<RectTransform> ();
+		// The offsets span the full window (W_WIDTH by W_HEIGHT) around the centre. This dark
+		// overlay at alpha 0.5 covers the screen behind the popup.
+		bg_rect5.offsetMin = new Vector2 (-W_WIDTH / 2, -W_HEIGHT / 2);
+		bg_rect5.offsetMax = new Vector2 (W_WIDTH / 2, W_HEIGHT / 2);
+		bg5.transform.SetParent (freeView.transform, false);
+		bg5.transform.localPosition = new Vector3(0, 0, 0);
+
+		// baaner
+		GameObject banner = new GameObject ();
+		// A sliced sprite stretches the border of popup_empty to the 540 by 820 rect without
+		// distorting its corners.
+		banner.AddComponent<Image> ().sprite = Resources.Load ("Images/popup_empty", typeof(Sprite)) as Sprite;
+		banner.GetComponent<Image> ().type = Image.Type.Sliced;
+		banner.GetComponent<RectTransform> ().offsetMax = new Vector2 (270f, 410f);
+		banner.GetComponent<RectTransform> ().offsetMin = new Vector2 (-270f, -410f);
+		banner.transform.SetParent (bg5.transform, false);
+		banner.transform.localPosition = Vector3.zero;
+
+		// banner lamp
+		GameObject lamp = new GameObject ();
+		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/txt_free_credits", typeof(Sprite)) as Sprite;
+		lamp.GetComponent<Image> ().SetNativeSize();
+		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
+		// The title image is also a button and closes the popup, just like the close button.
+		lamp.GetComponent<Button> ().onClick.AddListener (closeFreeCredits);
+		lamp.transform.SetParent (bg5.transform, false);
+		// The banner offsets make its rect 540 by 820, so half its height is 410. This centres the
+		// title image on the top edge of the banner.
+		lamp.transform.localPosition = new Vector3 (0, banner.GetComponent<RectTransform> ().rect.size.y / 2);
+
+		// close
+		lamp = new GameObject ();
+		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_close", typeof(Sprite)) as Sprite;
+		lamp.GetComponent<Image> ().SetNativeSize();
+		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
+		lamp.GetComponent<Button> ().onClick.AddListener (closeFreeCredits);
+		lamp.transform.SetParent (bg5.transform, false);
+		// Using half the width (270) and half the height (410) places the close button on the
+		// banner's top-right corner.
+		lamp.transform.localPosition = new Vector3 (banner.GetComponent<RectTransform> ().rect.size.x / 2, banner.GetComponent<RectTransform> ().rect.size.y / 2);
+
+		// credit
+		GameObject numberBG = new GameObject ();
+		numberBG.AddComponent<Image> ().sprite = Resources.Load ("Images/number_bg", typeof(Sprite)) as Sprite;
+		numberBG.GetComponent<Image> ().type = Image.Type.Sliced;
+		numberBG.GetComponent<RectTransform> ().offsetMax = new Vector2 (126f, 28f);
+		numberBG.GetComponent<RectTransform> ().offsetMin = new Vector2 (-126f, -28f);
+		numberBG.transform.SetParent (banner.transform, false);
+		numberBG.transform.localPosition = new Vector3 ( 0, 270f, 0);
+
+		// credit number
+		creditNumber_free = new GameObject ();
+		creditNumber_free.AddComponent<Text> ().font = Resources.Load ( NUMBER_FONT, typeof(Font)) as Font;
+		// The text starts empty. The Number component below is given the current balance and the
+		// credit sound.
+		creditNumber_free.GetComponent<Text> ().text = string.Empty;
+		creditNumber_free.GetComponent<Text> ().alignment = TextAnchor.MiddleRight;
+		creditNumber_free.GetComponent<Text> ().color = Color.red;
+		creditNumber_free.GetComponent<Text> ().fontSize = 45;
+		// _credit is read once here, at build time.
+		creditNumber_free.AddComponent<Number>().SetNumber( _credit );
+		creditNumber_free.GetComponent<Number> ().SetAudio ("onPlaySound", creditSound);
+		creditNumber_free.AddComponent<Outline> ().effectColor = new Color (150f / 255, 0, 0);
+		creditNumber_free.GetComponent<RectTransform> ().offsetMax = new Vector2 (105f, 50f);
+		creditNumber_free.GetComponent<RectTransform> ().offsetMin = new Vector2 (-105f, -50f);
+		creditNumber_free.transform.SetParent (numberBG.transform, false);
+		creditNumber_free.transform.localPosition = new Vector3 (0, 5f, 0);
+
+		// current credits text
+		GameObject t = new GameObject ();
+		t.AddComponent<Text> ().font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		t.GetComponent<Text> ().text = "CURRENT CREDITS";
+		t.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter;
+		t.GetComponent<Text> ().fontSize = 25;
+		t.GetComponent<Text> ().color = new Color (100f/255, 90f/255, 90f/255);
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (100f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-100f, -50f);
+		t.transform.SetParent (numberBG.transform, false);
+		t.transform.localPosition = new Vector3 (0, 42, 0);
+
+		// long line
+		numberBG = new GameObject ();
+		numberBG.AddComponent<Image> ().sprite = Resources.Load ("Images/list_line", typeof(Sprite)) as Sprite;
+		numberBG.GetComponent<Image> ().type = Image.Type.Sliced;
+		numberBG.GetComponent<Image> ().color = new Color (0.85f, 0.85f, 0.85f);
+		numberBG.GetComponent<RectTransform> ().offsetMax = new Vector2 (240f, 2f);
+		numberBG.GetComponent<RectTransform> ().offsetMin = new Vector2 (-240f, -2f);
+		numberBG.transform.SetParent (banner.transform, false);
+		numberBG.transform.localPosition = new Vector3 ( 0, 210f, 0);
+
+		// free credits text
+		t = new GameObject ();
+		t.AddComponent<Text> ().font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		// The label states "every 4 hours" as fixed text. Only HOURLY_REWARD comes from a
+		// constant, so the label does not follow the hourly deadline.
+		t.GetComponent<Text> ().text = "Collect free " + HOURLY_REWARD + " CREDITS every 4 hours!";
+		t.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter ;
+		t.GetComponent<Text> ().fontSize = 30;
+		t.GetComponent<Text> ().color = new Color (100f/255, 90f/255, 90f/255);
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (250f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250f, -50f);
+		t.transform.SetParent (banner.transform, false);
+		t.transform.localPosition = new Vector3 (0, 160, 0);
+
+		// collect credits button
+		lamp = new GameObject("HourlyObject");;
+		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
+		lamp.GetComponent<Image> ().type = Image.Type.Sliced;
+		lamp.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
+		lamp.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
+		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
+		lamp.GetComponent<Button> ().onClick.AddListener (getHourly);
+		// The local position is set before SetParent, but SetParent with false keeps local values.
+		// The button therefore ends up at (0, 80) relative to the banner.
+		lamp.transform.localPosition = new Vector3 (0, 80, 0);
+		lamp.transform.SetParent (banner.transform, false);
+
+		// timer
+		ticks = DateTime.UtcNow.Ticks;
+
+		// timer text
+		t = new GameObject ();
+		hourlyText = t.AddComponent<Text> ();
+		hourlyText.font = Resources.Load ( NUMBER_FONT, typeof(Font)) as Font;
+		// TimeSpan.ToString gives "hh:mm:ss" for a span under one day, exactly eight characters,
+		// so Substring(0, 8) shows the whole countdown. For example, 3 h 5 min 9 s gives
+		// "03:05:09". A span of a day or more gets a "d." prefix, so these eight characters would
+		// begin with the day count.
+		hourlyText.text = new TimeSpan( hourly.Ticks - ticks).ToString().Substring(0, 8);
+		hourlyText.alignment = TextAnchor.MiddleCenter ;
+		hourlyText.color = new Color (100f/255, 90f/255, 90f/255);
+		hourlyText.fontSize = 40;
+		t.AddComponent<Outline> ().effectColor = new Color (100f / 255, 90f / 255, 90f / 255, 0.3f);
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
+		t.transform.SetParent (lamp.transform, false);
+		t.transform.localPosition = new Vector3 (0, 5, 0);
+
+		// collect text
+		t = new GameObject ();
+		hourlyGetText = t.AddComponent<Text> ();
+		hourlyGetText.font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		hourlyGetText.text = "Collect " + HOURLY_REWARD + " Credits";
+		hourlyGetText.alignment = TextAnchor.MiddleCenter ;
+		hourlyGetText.color = Color.white;
+		hourlyGetText.fontSize = 35;
+		t.AddComponent<Outline> ().effectColor = Color.black;
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
+		t.transform.SetParent (lamp.transform, false);
+		t.transform.localPosition = new Vector3 (0, 0, 0);
+
+
+		// The comparison is strict, so a deadline equal to the snapshot still counts as running.
+		// The button keeps the Button default of interactable here, because only the else branch
+		// changes it.
+		if( hourly.Ticks < ticks ){  // 此時間算完  可以取得免費金幣
+			isHourly = true;
+			hourlyText.enabled = false;
+			hourlyGetText.enabled = true;
+		}else{ // 還在算
+			isHourly = false;
+			hourlyText.enabled = true;
+			hourlyGetText.enabled = false;
+			// The timer shows and the button stays disabled until the deadline passes. The popup's
+			// own state changes are expected to re-enable it.
+			lamp.GetComponent<Button> ().interactable = false;
+		}
+
+		// free credits text
+		t = new GameObject ();
+		t.AddComponent<Text> ().font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		t.GetComponent<Text> ().text = "Collect free " + DAILY_REWARD + " CREDITS every day!";
+		t.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter ;
+		t.GetComponent<Text> ().fontSize = 30;
+		t.GetComponent<Text> ().color = new Color (100f/255, 90f/255, 90f/255);
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (250f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250f, -50f);
+		t.transform.SetParent (banner.transform, false);
+		t.transform.localPosition = new Vector3 (0, -20, 0);
+
+		// activity daily button
+		lamp = new GameObject("DailyObject");;
+		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
+		lamp.GetComponent<Image> ().type = Image.Type.Sliced;
+		lamp.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
+		lamp.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
+		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
+		lamp.GetComponent<Button> ().onClick.AddListener (getDaily);
+		lamp.transform.localPosition = new Vector3 (0, -100, 0);
+		lamp.transform.SetParent (banner.transform, false);
+
+		// timer text
+		t = new GameObject ();
+		dailyText = t.AddComponent<Text> ();
+		dailyText.font = Resources.Load ( NUMBER_FONT, typeof(Font)) as Font;
+		dailyText.text = new TimeSpan( daily.Ticks-ticks).ToString().Substring(0, 8);
+		dailyText.alignment = TextAnchor.MiddleCenter;
+		dailyText.color = new Color (100f/255, 90f/255, 90f/255);
+		dailyText.fontSize = 40;
+		t.AddComponent<Outline> ().effectColor = new Color (100f / 255, 90f / 255, 90f / 255, 0.3f);
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
+		t.transform.SetParent (lamp.transform, false);
+		t.transform.localPosition = new Vector3 (0, 5, 0);
+
+		// collect text
+		t = new GameObject ();
+		dailyGetText = t.AddComponent<Text> ();
+		dailyGetText.font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		dailyGetText.text = "Collect " + DAILY_REWARD + " Credits";
+		dailyGetText.alignment = TextAnchor.MiddleCenter ;
+		dailyGetText.color = Color.white;
+		dailyGetText.fontSize = 35;
+		t.AddComponent<Outline> ().effectColor = Color.black;
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
+		t.transform.SetParent (lamp.transform, false);
+		t.transform.localPosition = new Vector3 (0, 0, 0);
+		// The daily offer uses the same strict rule and the same shared snapshot as the timed
+		// bonus above.
+		if( daily.Ticks < ticks ){  // 此時間算完  可以取得免費金幣
+			isDaily = true;
+			dailyText.enabled = false;
+			dailyGetText.enabled = true;
+		}else{ // 還在算
+			isDaily = false;
+			dailyText.enabled = true;
+			dailyGetText.enabled = false;
+			lamp.GetComponent<Button> ().interactable = false;
+		}
+		// free credits text
+		t = new GameObject ();
+		t.AddComponent<Text> ().font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		t.GetComponent<Text> ().text = "Watch a Video ad\nand get free " + AD_REWARD + " CREDITS!"; 
+		t.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter ;
+		t.GetComponent<Text> ().fontSize = 30;
+		t.GetComponent<Text> ().color = new Color (100f/255, 90f/255, 90f/255);
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
+		t.transform.SetParent (banner.transform, false);
+		t.transform.localPosition = new Vector3 (0, -210, 0);
+
+		// Video ad button
+		lamp = new GameObject("RewardAds");
+		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_green", typeof(Sprite)) as Sprite;
+		lamp.GetComponent<Image> ().type = Image.Type.Sliced;
+		lamp.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
+		lamp.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
+		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
+		lamp.GetComponent<Button> ().onClick.AddListener (onRewardAds);
+		lamp.transform.localPosition = new Vector3 (0, -300, 0);
+		lamp.transform.SetParent (banner.transform, false);
+
+		// timer text
+		t = new GameObject ();
+		adText = t.AddComponent<Text> ();
+		adText.font = Resources.Load ( COMMON_FONT, typeof(Font)) as Font;
+		// The ad countdown keeps only characters 3 to 7 of "hh:mm:ss", which is "mm:ss". For
+		// example, "00:04:30" shows as "04:30". Any hours in the span are dropped from the label.
+		adText.text = "Next Ad in " + new TimeSpan( ad.Ticks-ticks).ToString().Substring(3, 5);
+		adText.alignment = TextAnchor.MiddleLeft;
+		adText.color = new Color (100f / 255, 90f / 255, 90f / 255);
+		adText.fontSize = 35;
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (130f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-130f, -50f);
+		t.transform.SetParent (lamp.transform, false);
+		t.transform.localPosition = new Vector3 (0, 5, 0);
+
+		// collect text
+		t = new GameObject ();
+		adWatchText = t.AddComponent<Text> ();
+		adWatchText.font = Resources.Load ( COMMON_FONT ,typeof(Font)) as Font;
+		adWatchText.text = "WATCH AD & GET " + AD_REWARD;
+		adWatchText.alignment = TextAnchor.MiddleCenter;
+		adWatchText.color = Color.white;
+		adWatchText.fontSize = 33;
+		t.AddComponent<Outline> ().effectColor = Color.black;
+		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
+		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
+		t.transform.SetParent (lamp.transform, false);
+		t.transform.localPosition = new Vector3 (0, 0, 0);
+		// isAdTimed records only that the ad cooldown has run out. The onRewardAds handler decides
+		// what happens on click.
+		if( ad.Ticks < ticks ){  // 此時間算完  可以取得免費金幣
+			isAdTimed = true;
+			adText.enabled = false;
+			adWatchText.enabled = true;
+			// Unlike the other two offers, the ad button sets interactable explicitly in both
+			// branches.
+			lamp.GetComponent<Button> ().interactable = true;
+		}else{ // 還在算
+			isAdTimed = false;
+			adText.enabled = true;
+			adWatchText.enabled = false;
+			lamp.GetComponent<Button> ().interactable = false;
+		}
+
+		// free view 移到 window 外
+		freeView.transform.localPosition = new Vector3(-2 * W_WIDTH, 0);
+		// isFreeView false records that the popup is off screen after it is built.
+		isFreeView = false;
+	}
+}
