@@ -3,8 +3,148 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using System;
+using System.Collections.Generic;
 
+[RequireComponent(typeof(GoogleMobileAdsScript))]
 public partial class Game : MonoBehaviour {
+
+	const int W_WIDTH = 640;
+	const int W_HEIGHT = 960;
+	const int REEL_SIZE = 3;
+	const int THEMES = 14;
+	const int HOURLY_REWARD = 50;
+	const int AD_REWARD = 30;
+	const int CREDITS = 2500;
+	const int DAILY_REWARD = 500;
+	const string COMMON_FONT = "Fonts/common";
+	const string NUMBER_FONT = "Fonts/number";
+	const string PROJECT_NAME = "Triple Slots";
+	const string REVIEW_URL_ANDROID = "market://details?id=com.midalio.tripleall";
+	const string DEVELOPER_URL_ANDROID = "market://search?q=pub:midalio";
+
+	// the rules of the current theme, set by SetTheme
+	int MACHINE = 1;
+	int PAYLINES = 1;
+	int MAX_BET = 3;
+	int MULTIPLE = 3;
+	int LUCKY_BASE;
+	int LUCKY_BONUS;
+	int[][] REEL = new int[3][];
+	int[] BONUS;
+	// rows of each payline: 0 the stop before the centre, 1 the centre, 2 the stop after
+	int[][] paylines = {
+		new int[]{1,1,1}, new int[]{2,2,2}, new int[]{0,0,0}, new int[]{2,1,0}, new int[]{0,1,2},
+		new int[]{2,1,2}, new int[]{0,1,0}, new int[]{1,2,1}, new int[]{1,0,1}
+	};
+
+	int _credit;
+	int _bet;
+	int _payline;
+	int _theme;
+	int _win;
+	Types win_type_name;
+	List<int[]> identicals = new List<int[]>();
+	int spin_count;
+	int lucky_timer;
+	int bonus_index;
+	bool isSpinning;
+	bool isBonusAvailable;
+	bool isBonusReadyToSpin;
+	bool isRunLineEffect;
+	bool isSound;
+	bool isNoAD;
+	bool isReview;
+	bool isFreeView;
+	bool isHourly;
+	bool isDaily;
+	bool isAdTimed;
+	bool isBanner;
+	string bannerLink;
+	long ticks;
+	DateTime hourly;
+	DateTime daily;
+	DateTime ad;
+
+	// per machine
+	int[][][] reel_item;
+	int[][] reel_index;
+	int[][] reel_adjust;
+	Types[][] win_type;
+	int[][][] win_position;
+	int[] win_machine;
+	int[] status_machine;
+	int[][] status_reel;
+	List<GameObject>[] paylineImages;
+
+	// one achievement per win type, from super_triple__diamond (1) to red_white_blue (19)
+	string[] achievementID = {
+		"achievement_super_triple_diamond", "achievement_super_triple_bonus", "achievement_super_double",
+		"achievement_superx10", "achievement_superx50", "achievement_superx100", "achievement_superx5",
+		"achievement_superx4", "achievement_superx3", "achievement_superx2", "achievement_triple_seven_rwb",
+		"achievement_triple_seven_red", "achievement_triple_seven_white", "achievement_triple_seven_blue",
+		"achievement_triple_seven_any", "achievement_triple_wild", "achievement_triple_cherry",
+		"achievement_triple_double", "achievement_red_white_blue"
+	};
+
+	GameObject mainView, gameView, infoView, freeView, bannerView;
+	GameObject creditNumber_main, creditNumber_game, creditNumber_free, freeCredit_main, freeCredit_game;
+	GameObject winNumber, betNumber, lineNumber, totalNumber, spin, payTable;
+	Text hourlyText, hourlyGetText, dailyText, dailyGetText, adText, adWatchText;
+
+	AudioSource audioSource, reelSource, bonusSource;
+	AudioClip buttonSound, creditSound, themeSound, slideSound, stopSound, adjustSound, loseSound, winSound;
+	AudioClip bonusSound, bonusResultSound, bonusWinSound, bonusStopSound, bonusReelSound;
+	AudioClip[] reelSound;
+
+	void Start () {
+		// saved state; the deadlines default to now, so a new player can collect at once
+		_credit = SecurityPlayerPrefs.GetInt ("Credit", CREDITS);
+		_bet = SecurityPlayerPrefs.GetInt ("Bet", 1);
+		spin_count = SecurityPlayerPrefs.GetInt ("SpinCount", 0);
+		isSound = bool.Parse (SecurityPlayerPrefs.GetString ("isSound", true.ToString ()));
+		isNoAD = bool.Parse (SecurityPlayerPrefs.GetString ("isNoAD", false.ToString ()));
+		isReview = bool.Parse (SecurityPlayerPrefs.GetString ("isReview", false.ToString ()));
+		hourly = DateTime.Parse (SecurityPlayerPrefs.GetString ("hourly", DateTime.UtcNow.ToString ()));
+		daily = DateTime.Parse (SecurityPlayerPrefs.GetString ("daily", DateTime.UtcNow.ToString ()));
+		ad = DateTime.Parse (SecurityPlayerPrefs.GetString ("ad", DateTime.UtcNow.ToString ()));
+
+		audioSource = gameObject.AddComponent<AudioSource> ();
+		reelSource = gameObject.AddComponent<AudioSource> ();
+		bonusSource = gameObject.AddComponent<AudioSource> ();
+		buttonSound = Resources.Load<AudioClip> ("Sounds/button");
+		creditSound = Resources.Load<AudioClip> ("Sounds/credit");
+		themeSound = Resources.Load<AudioClip> ("Sounds/theme");
+		slideSound = Resources.Load<AudioClip> ("Sounds/slide");
+		stopSound = Resources.Load<AudioClip> ("Sounds/stop");
+		adjustSound = Resources.Load<AudioClip> ("Sounds/adjust");
+		loseSound = Resources.Load<AudioClip> ("Sounds/lose");
+		winSound = Resources.Load<AudioClip> ("Sounds/win");
+		bonusSound = Resources.Load<AudioClip> ("Sounds/bonus");
+		bonusResultSound = Resources.Load<AudioClip> ("Sounds/bonus_result");
+		bonusWinSound = Resources.Load<AudioClip> ("Sounds/bonus_win");
+		bonusStopSound = Resources.Load<AudioClip> ("Sounds/bonus_stop");
+		bonusReelSound = Resources.Load<AudioClip> ("Sounds/bonus_reel");
+		reelSound = new AudioClip[] { Resources.Load<AudioClip> ("Sounds/reel_1"), Resources.Load<AudioClip> ("Sounds/reel_2") };
+
+		// the views, in drawing order, at the origin
+		gameView = new GameObject ("GameView");
+		mainView = new GameObject ("MainView");
+		infoView = new GameObject ("InfoView");
+		freeView = new GameObject ("FreeView");
+		bannerView = new GameObject ("BannerView");
+		foreach (GameObject view in new GameObject[] { gameView, mainView, infoView, freeView, bannerView }) {
+			view.transform.SetParent (transform, false);
+		}
+
+		// initMainView reads the reward flags that initFreeView sets
+		initFreeView ();
+		initMainView ();
+		initInfoView ();
+	}
+
+	void HandleAuthenticated (bool success) {
+		Debug.Log ("Sign-in " + (success ? "succeeded" : "failed"));
+	}
 
 	// init free view page.
 	void initFreeView() {
