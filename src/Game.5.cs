@@ -184,9 +184,9 @@ public partial class Game : MonoBehaviour {
 		for (int k = 0; k < MACHINE; k++) {
 			reel_item[k] = new int[3][];
 
-			// Positions are stored per theme and per machine, with 1-based keys such as "Reel" +
-			// theme + "_1".
-			string[] aa = SecurityPlayerPrefs.GetString("Reel"+theme+"_"+(k+1), current_position).Split('|');
+			// Positions are stored per theme number and per machine, with 1-based keys such as
+			// "Reel" + (int)theme + "_1", as updateResult saves them.
+			string[] aa = SecurityPlayerPrefs.GetString("Reel"+(int)theme+"_"+(k+1), current_position).Split('|');
 
 			reel_index[k] = new int[3];
 			// int.Parse throws if a saved string is not a number, and a string with fewer than

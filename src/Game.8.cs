@@ -448,7 +448,7 @@ public partial class Game : MonoBehaviour
         // Scores and achievements are reported only for winning spins by a signed-in user.
         if (_win > 0 && Social.localUser.authenticated)
         {
-            Social.ReportScore(_winAll, "YOUR_LEADERBOARD_ID", (bool success) =>
+            Social.ReportScore(_winAll, GPGSIds.leaderboard_jackpot_amount, (bool success) =>
             {
                 if (success)
                 {
