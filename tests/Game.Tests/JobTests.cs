@@ -154,7 +154,7 @@ public class JobTests
 		Assert.Contains("[Images/txt_bonus" + bonus + "x]", Engine.Show());
 		Assert.Contains("[Images/theme_bigbonus/bonus_" + bonus + "] y=0", Engine.Show());
 		Assert.Equal(bonus, Play.Get<int>("MULTIPLE"));
-		for (int i = 0; i < 3000 && Play.Get<bool>("isSpinning"); i++) Engine.Step(Engine.FRAME);
+		Play.Settle();
 		Assert.Equal(2500 - 1 + Play.Get<int>("_win"), Play.Get<int>("_credit"));
 
 		Play.Spin("bt_bonus_y");

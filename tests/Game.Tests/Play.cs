@@ -70,6 +70,11 @@ static class Play
 	public static void Spin(string button = "bt_spin")
 	{
 		Click(button);
+		Settle();
+	}
+
+	public static void Settle()
+	{
 		for (int i = 0; i < 3000 && Get<bool>("isSpinning"); i++) Engine.Step(Engine.FRAME);
 		Assert.False(Get<bool>("isSpinning"));
 	}
