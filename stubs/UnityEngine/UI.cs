@@ -5,11 +5,10 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
+	// The console draws no colours, so the renderer's tint is not kept.
 	public class CanvasRenderer
 	{
-		Color color = Color.white;
-
-		public void SetColor(Color color) { this.color = color; }
+		public void SetColor(Color color) { }
 	}
 }
 
