@@ -699,7 +699,8 @@ public partial class Game : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds a modal: a half-black backdrop covering the whole view, a sliced popup, title and
+    /// Builds a modal: a half-black backdrop covering the whole view, hung under the game's object
+    /// after all the views so that it draws over whichever is on top, a sliced popup, title and
     /// body text, and two buttons. Both buttons destroy the backdrop, which removes the whole popup
     /// with it. The OK button always reports "Review".
     /// </summary>
@@ -712,7 +713,7 @@ public partial class Game : MonoBehaviour
         bgRect.offsetMin = new Vector2(-W_WIDTH / 2, -W_HEIGHT / 2);
         bgRect.offsetMax = new Vector2(W_WIDTH / 2, W_HEIGHT / 2);
 
-        bg.transform.SetParent(gameView.transform, false);
+        bg.transform.SetParent(transform, false);
         bg.transform.localPosition = new Vector3(0, 0, 0);
 
         GameObject go = new GameObject();

@@ -241,6 +241,17 @@ public class JobTests
 		Play.Click("LATER");
 		Assert.DoesNotContain("\"LATER\"", Engine.Show());
 		Assert.False(Play.Get<bool>("isReview"));
+
+		// Raised on the menu, it shows over the menu, and a theme opened after it is the only machine.
+		Play.Start(14, ("SpinCount", 51), ("Theme", 2));
+		Play.Click("bt_setting");
+		Play.Click("bt_close");
+		Play.Click("LATER");
+		Assert.Contains("[Images/bt_next] <button>", Engine.Show());
+		Play.Click("theme_triple");
+		Play.Spin();
+		Assert.Equal(3, Play.Centre().Length);
+		Assert.NotEqual(2500, Play.Get<int>("_credit"));
 	}
 
 	[Fact]
