@@ -505,7 +505,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 4 || arr[2] == 4) && (arr[1] == 1 || arr[1] == 2 || arr[1] == 3))
                 {
-                    score = 4 * (6 - arr[1]) * _bet; type = Types.trivial; pos = new int[] { (arr[0] == 4 ? 1 : 0), 1, (arr[2] == 4 ? 1 : 0) };
+                    score = 4 * (6 - arr[1]) * _bet; type = Types.trivial; pos = new int[] { (arr[0] == 4 ? 1 : -1), 1, (arr[2] == 4 ? 1 : -1) };
                 }
                 else if (arr[1] == 1 || arr[1] == 2 || arr[1] == 3)
                 {

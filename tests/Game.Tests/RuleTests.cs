@@ -27,14 +27,28 @@ public class RuleTests
 	[InlineData(5, new[] { 1, 1, 1 }, 1, 80, "triple_cherry")]
 	public void PayTablesPayKnownStops(int theme, int[] stops, int lines, int win, string type)
 	{
+		Win(theme, stops, lines);
+		Assert.Equal(win, Play.Get<int[]>("win_machine")[0]);
+		Assert.Equal(type, Play.Get<Array>("win_type").Cast<Array>().First().GetValue(0).ToString());
+	}
+
+	static void Win(int theme, int[] stops, int lines)
+	{
 		Play.Start();
 		Play.Call("SetTheme", Enum.ToObject(Play.Type("Themes"), theme));
 		Play.Set("_payline", lines);
 		Play.Get<int[][]>("reel_index")[0] = stops;
 		for (int i = 0; i < 3; i++) Play.Call("GetItem", 0, i);
 		Play.Call("GetWin", 0);
-		Assert.Equal(win, Play.Get<int[]>("win_machine")[0]);
-		Assert.Equal(type, Play.Get<Array>("win_type").Cast<Array>().First().GetValue(0).ToString());
+	}
+
+	// x2345: a 4 beside a 3 in the middle pays, and the blank on the other outer reel is not lit.
+	[Fact]
+	public void WinLightsOnlyTheStopsThatPay()
+	{
+		Win(1, new[] { 10, 5, 1 }, 1);
+		Assert.Equal(4 * 3, Play.Get<int[]>("win_machine")[0]);
+		Assert.Equal(new[] { 1, 1, -1 }, Play.Get<int[][][]>("win_position")[0][0]);
 	}
 
 	[Fact]
