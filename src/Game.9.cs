@@ -176,6 +176,7 @@ public partial class Game : MonoBehaviour {
 
 	private void onChangeSoundSetting(GameObject obj, GameObject text) {
 		isSound = !isSound;
+		audioSource.enabled = isSound;
 		obj.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/" + (isSound ? "bt_green" : "bt_gray"));
 		text.GetComponent<Text>().text = "SOUND " + (isSound ? "ON" : "OFF");
 

@@ -109,6 +109,7 @@ public partial class Game : MonoBehaviour {
 		ad = DateTime.Parse (SecurityPlayerPrefs.GetString ("ad", DateTime.UtcNow.ToString ()));
 
 		audioSource = gameObject.AddComponent<AudioSource> ();
+		audioSource.enabled = isSound;
 		reelSource = gameObject.AddComponent<AudioSource> ();
 		bonusSource = gameObject.AddComponent<AudioSource> ();
 		buttonSound = Resources.Load<AudioClip> ("Sounds/button");

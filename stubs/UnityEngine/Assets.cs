@@ -44,9 +44,10 @@ namespace UnityEngine
 
 		public void Stop() { }
 
-		static void Log(AudioClip clip, string when)
+		// A disabled source plays nothing.
+		void Log(AudioClip clip, string when)
 		{
-			if (clip) Debug.Log("[sound] " + clip.name + when);
+			if (clip && isActiveAndEnabled) Debug.Log("[sound] " + clip.name + when);
 		}
 	}
 

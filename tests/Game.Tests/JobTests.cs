@@ -139,7 +139,7 @@ public class JobTests
 	[Fact]
 	public void BigBonusWinArmsTheWheelThatSettlesTheWin()
 	{
-		Play.Theme(3, 1);
+		Play.Theme(3, 1, ("isSound", "False"));
 		Play.Click("bt_bonus_y");
 		for (int i = 0; i < 500 && !Play.Get<bool>("isBonusReadyToSpin"); i++) Engine.Step(Engine.FRAME);
 		Assert.True(Play.Get<bool>("isSpinning"));
@@ -149,6 +149,17 @@ public class JobTests
 
 		int bonus = Play.Get<int[]>("BONUS")[Play.Get<int>("bonus_index")];
 		Play.Click("bt_bonus_y");
+		Engine.Step(0.5f);
+		// Once up to speed, the wheel clicks only while sound is on, as it is switched during the spin.
+		foreach (string sound in new[] { "SOUND OFF", "SOUND ON", "SOUND OFF" })
+		{
+			Play.Log();
+			Engine.Step(0.5f);
+			Assert.Equal(sound == "SOUND ON", Play.Log().Contains("[sound] Sounds/bonus_reel"));
+			Play.Click("bt_setting");
+			Play.Click(sound);
+			Play.Click("bt_close");
+		}
 		for (int i = 0; i < 500 && !Play.Log().Contains("[sound] Sounds/bonus_stop"); i++) Engine.Step(Engine.FRAME);
 		Engine.Step(0.5f);
 		Assert.Contains("[Images/txt_bonus" + bonus + "x]", Engine.Show());
