@@ -141,6 +141,13 @@ public class Bonus : MonoBehaviour {
 					audioSource.PlayOneShot (audioClip);
 				}
 			}
+		} else if (isAdjusting) {
+			// The adjust moves the reel _adjust rows up, so list slot 2 - _adjust sits at the centre.
+			for (int i = 0; i < items.Count; i++) {
+				GameObject go = (GameObject)items[i];
+				go.transform.localPosition = new Vector3 (go.transform.localPosition.x, (i - 2 + _adjust) * ITEM_HEIGHT);
+			}
+			isAdjusting = false;
 		}
 
 	}

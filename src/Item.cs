@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Pulsing highlight for a tile: scales the tile and fades a sprite overlay in and out, running for
-/// _period seconds per requested repeat.
+/// _period seconds per requested repeat, or until stopped when no repeat is requested.
 /// </summary>
 public class Item : MonoBehaviour
 {
@@ -104,7 +104,7 @@ public class Item : MonoBehaviour
     {
         if (!isRunningEffect) return;
 
-        if (!_times.Equals(string.Empty) && timerEffect > _period * _times)
+        if (_times > 0 && timerEffect > _period * _times)
         {
             stopEffect();
             return;

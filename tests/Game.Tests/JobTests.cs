@@ -168,6 +168,16 @@ public class JobTests
 		Play.Settle();
 		Assert.Equal(2500 - 1 + Play.Get<int>("_win"), Play.Get<int>("_credit"));
 
+		// Nudged one row up, the wheel centres the stop below, whose highlight then plays.
+		Bonus wheel = GameObject.Find("Bonus").GetComponent<Bonus>();
+		wheel.startAdjust(1);
+		Engine.Step(Engine.FRAME);
+		wheel.runEffect(0);
+		Engine.Step(0.1f);
+		int below = Play.Get<int[]>("BONUS")[(Play.Get<int>("bonus_index") + 6) % 7];
+		Assert.Contains("[Images/theme_bigbonus/bonus_" + below + "] y=0", Engine.Show());
+		Assert.Contains("[Images/theme_bigbonus/bonus_" + below + "_on]", Engine.Show());
+
 		Play.Spin("bt_bonus_y");
 		Assert.DoesNotContain("[Images/bonus_frame_", Engine.Show());
 	}
