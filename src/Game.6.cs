@@ -25,9 +25,9 @@ public partial class Game : MonoBehaviour
 			payTable.GetComponent<Image>().enabled = false;
 		}
 
-		// The player must afford the bet on every machine and every payline. The extra credit > 0
-		// test stops a zero bet from spinning on an empty balance.
-		if(_credit >= _bet * MACHINE * PAYLINES && _credit > 0)
+		// The player must afford the bet on every machine and every chosen payline. The extra
+		// credit > 0 test stops a zero bet from spinning on an empty balance.
+		if(_credit >= _bet * MACHINE * _payline && _credit > 0)
 		{
 			isSpinning = true;
 			isBonusAvailable = false;

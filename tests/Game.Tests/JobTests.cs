@@ -193,6 +193,13 @@ public class JobTests
 		Play.Click("bt_betmax");
 		Assert.True(Play.Get<bool>("isFreeView"));
 		Assert.Equal(0, Play.Get<int>("_credit"));
+
+		// Enough for the one line chosen, though not for all nine: the spin goes ahead.
+		Play.Theme(1, 1, ("Credit", 5));
+		Play.Click("bt_line");
+		Play.Click("bt_spin");
+		Assert.False(Play.Get<bool>("isFreeView"));
+		Assert.Equal(5 - 1, Play.Get<int>("_credit"));
 	}
 
 	[Fact]

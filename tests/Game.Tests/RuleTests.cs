@@ -71,8 +71,8 @@ public class RuleTests
 		Assert.Equal(1, Play.Get<int>("_bet"));
 		Assert.Equal(5, Play.Get<int>("_payline"));
 		Assert.Equal("5", Play.Get<GameObject>("betNumber").GetComponent<Text>().text);
-		Assert.Equal(5, Play.Get<int>("_credit"));
-		Assert.True(Play.Get<bool>("isFreeView"));
+		Assert.Equal(0, Play.Get<int>("_credit"));
+		Assert.True(Play.Get<bool>("isSpinning"));
 	}
 
 	[Fact]
