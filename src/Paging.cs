@@ -70,8 +70,8 @@ private int _target = 1;
     /// </summary>
     public void ChangePages( int pages, int page = 0) {
 
+        if (page == 0) page = Mathf.Min( CurrentPage() , pages);
         _pages = pages;
-        if (page == 0) page = Mathf.Min( CurrentPage() , _pages);
 
         Adjust(page);
 
@@ -150,7 +150,7 @@ private int _target = 1;
 	// Update is called once per frame
 	void Update()
     {
-        if (!_lerp || _pages < 2) return;
+        if ((!_lerp && !_drag) || _pages < 2) return;
 
 		if (_lerp) {
             // _start tracks the moving content so CurrentPage stays correct during the animation.

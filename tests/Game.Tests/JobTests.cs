@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -63,6 +64,28 @@ public class JobTests
 		Engine.Step(1.5f);
 		Assert.Contains("[Images/theme_x2345] <button>", Engine.Show());
 		Assert.DoesNotContain("theme_triple]", Engine.Show());
+
+		// A slow drag past the threshold snaps back to the nearest page instead of turning one.
+		Paging paging = GameObject.Find("ScrollView").GetComponent<Paging>();
+		PointerEventData drag = new PointerEventData { delta = new Vector2(-3, 0) };
+		paging.OnBeginDrag(drag);
+		for (int i = 0; i < 40; i++)
+		{
+			paging.GetComponent<ScrollRect>().OnDrag(drag);
+			paging.OnDrag(drag);
+			Engine.Step(Engine.FRAME);
+		}
+		paging.OnEndDrag(drag);
+		Engine.Step(1.5f);
+		Assert.Equal(1, paging.CurrentPage());
+
+		// A new page count keeps the page shown.
+		Play.Click("bt_next");
+		Engine.Step(1.5f);
+		Play.Click("bt_next");
+		Engine.Step(1.5f);
+		paging.ChangePages(10);
+		Assert.Equal(3, paging.CurrentPage());
 	}
 
 	[Fact]
