@@ -357,7 +357,7 @@ public partial class Game : MonoBehaviour
                 {
                     score = 10 * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
                 }
-                else if ((arr[0] == 8 || arr[0] == 2) && (arr[1] == 8 || arr[1] == 2) && (arr[2] == 8 || arr[2] == 2))
+                else if ((arr[0] == 8 || arr[0] == 2) && (arr[1] == 8 || arr[1] == 2) && (arr[2] == 8 || arr[2] == 2 || arr[2] == 1))
                 {
                     score = 8 * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.trivial; pos = new int[] { 1, 1, 1 };
                 }

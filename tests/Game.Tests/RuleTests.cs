@@ -21,6 +21,7 @@ public class RuleTests
 	[InlineData(7, new[] { 0, 0, 0 }, 1, 2400, "triple_seven_rwb")]
 	[InlineData(8, new[] { 0, 0, 0 }, 1, 5000, "superx10")]
 	[InlineData(9, new[] { 0, 0, 8 }, 1, 4000, "triple_cherry")]
+	[InlineData(10, new[] { 8, 8, 8 }, 1, 800, "trivial")]
 	[InlineData(11, new[] { 0, 0, 0 }, 9, 5020, "super_triple__diamond")]
 	[InlineData(3, new[] { 0, 0, 0 }, 1, 3000, "super_triple__bonus")]
 	[InlineData(1, new[] { 10, 14, 4 }, 1, 3000, "superx5")]
