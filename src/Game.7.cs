@@ -155,9 +155,9 @@ public partial class Game : MonoBehaviour
                 }
                 else if (arr[0] == 8 || arr[1] == 8 || arr[2] == 8)
                 {
-                    pos[0] = (arr[0] == 8 || arr[0] == 1 || arr[0] == 1 ? 1 : -1);
-                    pos[1] = (arr[1] == 8 || arr[1] == 1 || arr[1] == 1 ? 1 : -1);
-                    pos[2] = (arr[2] == 8 || arr[2] == 1 || arr[2] == 1 ? 1 : -1);
+                    pos[0] = (arr[0] == 8 || arr[0] == 1 || arr[0] == 2 ? 1 : -1);
+                    pos[1] = (arr[1] == 8 || arr[1] == 1 || arr[1] == 2 ? 1 : -1);
+                    pos[2] = (arr[2] == 8 || arr[2] == 1 || arr[2] == 2 ? 1 : -1);
 
                     int t = (arr[0] == 8 ? 1 : 0) + (arr[1] == 8 ? 1 : 0) + (arr[2] == 8 ? 1 : 0);
                     score = (t == 2 ? 5 : 2) * _bet * (arr[0] == 1 ? MULTIPLE : arr[0] == 2 ? 2 : 1) * (arr[1] == 1 ? MULTIPLE : arr[1] == 2 ? 2 : 1) * (arr[2] == 1 ? MULTIPLE : arr[2] == 2 ? 2 : 1); type = Types.trivial;
@@ -173,7 +173,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
                 {
-                    score = _bet == 3 ? 5000 : _bet == 2 ? 2400 : 1199; type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
+                    score = _bet == 3 ? 5000 : _bet == 2 ? 2400 : 1200; type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
                 }
                 else if (arr[0] == 2 && arr[1] == 2 && arr[2] == 2)
                 {
@@ -472,7 +472,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if (arr[0] == 4 && (arr[1] == 2 || arr[1] == 3 || arr[1] == 4) && arr[2] == 4)
                 {
-                    score = (6 - arr[1]) * 500 * _bet; type = (Types)Enum.Parse(typeof(Types), "superx" + arr[1]); pos = new int[] { 1, 1, 1 };
+                    score = (6 - arr[1]) * 500 * _bet; type = (Types)Enum.Parse(typeof(Types), "superx" + (6 - arr[1])); pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 5 || arr[0] == 4) && (arr[1] == 5 || arr[1] == 4 || arr[1] == 3 || arr[1] == 2 || arr[1] == 1) && (arr[2] == 5 || arr[2] == 4))
                 {
