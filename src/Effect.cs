@@ -22,7 +22,7 @@ public class Effect: MonoBehaviour {
 	}
 
 	public void RunEffect(float period = 2f, int times = 1, float start = 0.1f, float bound = 1f) {
-		base_color = gameObject.GetComponent<Image> ().color;
+		if (!isRunningEffect) base_color = gameObject.GetComponent<Image> ().color;
 		_period = period;
 		_times = times;
 		_start = start;

@@ -164,9 +164,9 @@ public partial class Game : MonoBehaviour
                     StartCoroutine(runLineEffect(k, 0));
 
                     // The reel-frame flash only shows when the win ratio reaches 10 or a bonus is
-                    // pending. The expression uses integer division before multiplying. For
-                    // example, win 40 with bet 5, 1 machine and 3 paylines gives 8 * 3 = 24.
-                    if (_win / _bet * MACHINE * PAYLINES >= 10 || isBonusAvailable)
+                    // pending. The ratio is in whole numbers. For example, win 40 with bet 5, 1
+                    // machine and 3 paylines gives 40 / 15 = 2.
+                    if (_win / (_bet * MACHINE * PAYLINES) >= 10 || isBonusAvailable)
                     {
                         for (int j = 0; j < REEL_SIZE; j++)
                         {
@@ -504,7 +504,7 @@ public partial class Game : MonoBehaviour
 
         if (PAYLINES > 1)
         {
-            StartCoroutine(highlightLine(PAYLINES));
+            StartCoroutine(highlightLine(_payline));
         }
 
         startSpin();

@@ -259,6 +259,7 @@ public partial class Game : MonoBehaviour {
 	IEnumerator wwwBannerImage(string imageUrl) {
 		WWW www = new WWW (imageUrl.Replace ("http:", "https:"));
 		yield return www;
+		if (!string.IsNullOrEmpty (www.error)) yield break;
 		Texture2D texture = www.texture;
 
 		string[] urlArray = imageUrl.Split(new char[]{'/'} );
@@ -431,7 +432,7 @@ public partial class Game : MonoBehaviour {
 					}
 				}
 				
-				Utilities.SendNotification (notifyId, (long)(notifyTime - DateTime.UtcNow).TotalSeconds, PROJECT_NAME, content);
+				Utilities.SendNotification (notifyId, (long)(notifyTime - DateTime.Now).TotalSeconds, PROJECT_NAME, content);
 			}
 		} else {
 			Utilities.CancelNotification(1);

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's downloads and textures. There is no network: an address is
 // answered from the file www/<host>/<path> (a path ending in / reads <path>index) under the folder
-// named by GAME_WWW, by default the www folder beside the program.
+// named by GAME_WWW, by default the www folder beside the program; a missing file fails with an
+// error.
 using System;
 using System.IO;
 using System.Text;
@@ -21,8 +22,12 @@ namespace UnityEngine
 			string root = Environment.GetEnvironmentVariable("GAME_WWW") ?? Path.Combine(AppContext.BaseDirectory, "www");
 			string file = Path.Combine(root, uri.Host, path);
 			if (File.Exists(file)) bytes = File.ReadAllBytes(file);
+			else error = "404 Not Found";
 			Debug.Log("[www] " + url + (File.Exists(file) ? "" : " (not found)"));
 		}
+
+		// null unless the download failed
+		public string error { get; private set; }
 
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 
