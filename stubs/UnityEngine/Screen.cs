@@ -97,14 +97,14 @@ namespace UnityEngine
 			return "no button " + name;
 		}
 
-		// Drags the view's scroll view 200 units over five frames, as a finger would.
-		public static string Swipe(bool left)
+		// Drags the view's scroll view, by default 200 units over five frames, as a finger would.
+		public static string Swipe(bool left, int frames = 5, float distance = 200)
 		{
 			ScrollRect scroll = DrawnNodes().Select(d => d.node.GetComponent<ScrollRect>()).LastOrDefault(s => s);
 			if (!scroll) return "nothing to swipe";
-			PointerEventData data = new PointerEventData { delta = new Vector2(left ? -40 : 40, 0) };
+			PointerEventData data = new PointerEventData { delta = new Vector2((left ? -distance : distance) / frames, 0) };
 			foreach (IBeginDragHandler h in scroll.gameObject.Handlers<IBeginDragHandler>()) h.OnBeginDrag(data);
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < frames; i++)
 			{
 				foreach (IDragHandler h in scroll.gameObject.Handlers<IDragHandler>()) h.OnDrag(data);
 				Frame();

@@ -23,7 +23,7 @@ namespace UnityEngine
 			string file = Path.Combine(root, uri.Host, path);
 			if (File.Exists(file)) bytes = File.ReadAllBytes(file);
 			else error = "404 Not Found";
-			Debug.Log("[www] " + url + (File.Exists(file) ? "" : " (not found)"));
+			Debug.Log("[www] " + url + (error == null ? "" : " (not found)"));
 		}
 
 		// null unless the download failed

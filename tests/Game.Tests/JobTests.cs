@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -67,15 +66,7 @@ public class JobTests
 
 		// A slow drag past the threshold snaps back to the nearest page instead of turning one.
 		Paging paging = GameObject.Find("ScrollView").GetComponent<Paging>();
-		PointerEventData drag = new PointerEventData { delta = new Vector2(-3, 0) };
-		paging.OnBeginDrag(drag);
-		for (int i = 0; i < 40; i++)
-		{
-			paging.GetComponent<ScrollRect>().OnDrag(drag);
-			paging.OnDrag(drag);
-			Engine.Step(Engine.FRAME);
-		}
-		paging.OnEndDrag(drag);
+		Engine.Swipe(true, 40, 120);
 		Engine.Step(1.5f);
 		Assert.Equal(1, paging.CurrentPage());
 
