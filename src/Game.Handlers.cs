@@ -33,7 +33,7 @@ public partial class Game : MonoBehaviour
             status_machine[i] = 1;
             // The stop delay for the first reel is random, in steps of 0.03 s. Each machine
             // therefore lands at a different moment.
-            GameObject.Find("Reel_" + i + "_0").GetComponent<Reel>().stopReel(UnityEngine.Random.Range(20, AD_REWARD) * 0.03f, reel_index[i][0]);
+            GameObject.Find("Reel_" + i + "_0").GetComponent<Reel>().stopReel(UnityEngine.Random.Range(20, 30) * 0.03f, reel_index[i][0]);
         }
     }
 
@@ -53,7 +53,7 @@ public partial class Game : MonoBehaviour
             int count = UnityEngine.Random.Range(5, 8);
             if (index == 1 && count == 2 && reel_item[broken][0][paylines[PAYLINES - 1][0]] == 1 && reel_item[broken][1][paylines[PAYLINES - 1][1]] == 1)
             {
-                count = count + UnityEngine.Random.Range(20, AD_REWARD);
+                count = count + UnityEngine.Random.Range(20, 30);
             }
 
             // The next reel's delay is (count + machine) * 0.03 s. For example, count 6 on machine
@@ -391,19 +391,19 @@ public partial class Game : MonoBehaviour
             }
 
             // About a 5% chance of a review prompt on any spin, plus another 5% (rand 5 to 9) when
-            // the win is at least HOURLY_REWARD. Either way, the player must not have reviewed and
-            // must have spun more than AD_REWARD times.
+            // the win is at least 50. Either way, the player must not have reviewed and must have
+            // spun more than 30 times.
             int rand = UnityEngine.Random.Range(0, 100);
             if (rand < 5 )
             {
-                if (!isReview && spin_count > AD_REWARD)
+                if (!isReview && spin_count > 30)
                 {
                     ShowConfirm("Review 'Triple Slots'", "Are your enjoying 'Triple Slots'? Please rate and review 'Triple Slots'!", "REVIEW", "LATER", "Review");
                 }
             }
-            else if(rand < 10 && _win >= HOURLY_REWARD)
+            else if(rand < 10 && _win >= 50)
             {
-                if (!isReview && spin_count > AD_REWARD)
+                if (!isReview && spin_count > 30)
                 {
                     ShowConfirm("Review 'Triple Slots'", "Are your enjoying 'Triple Slots'? Please rate and review 'Triple Slots'!", "REVIEW", "LATER", "Review");
                 }
@@ -629,9 +629,8 @@ public partial class Game : MonoBehaviour
         int rand = UnityEngine.Random.Range(0, 100);
         if(rand < 5)
         {
-            // Here the review prompt needs more than HOURLY_REWARD spins, not AD_REWARD as after a
-            // spin.
-            if (!isReview && spin_count > HOURLY_REWARD)
+            // Here the review prompt needs more than 50 spins, not 30 as after a spin.
+            if (!isReview && spin_count > 50)
             {
                 ShowConfirm("Review 'Triple Slots'", "Are your enjoying 'Triple Slots'? Please rate and review 'Triple Slots'!", "REVIEW", "LATER", "Review");
             }
@@ -665,7 +664,7 @@ public partial class Game : MonoBehaviour
         int rand = UnityEngine.Random.Range(0, 100);
         if (rand < 5)
         {
-            if (!isReview && spin_count > HOURLY_REWARD)
+            if (!isReview && spin_count > 50)
             {
                 ShowConfirm("Review 'Triple Slots'", "Are your enjoying 'Triple Slots'? Please rate and review 'Triple Slots'!", "REVIEW", "LATER", "Review");
             }
@@ -746,8 +745,7 @@ public partial class Game : MonoBehaviour
         textObject.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
         textObject.GetComponent<Text>().text = body;
         textObject.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-        // The body text size reuses the AD_REWARD value.
-        textObject.GetComponent<Text>().fontSize = AD_REWARD;
+        textObject.GetComponent<Text>().fontSize = 30;
         textObject.GetComponent<Text>().color = new Color(100f / 255f, 90f / 255f, 90f / 255f);
 
         rectx = textObject.GetComponent<RectTransform>();

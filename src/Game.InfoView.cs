@@ -89,9 +89,7 @@ public partial class Game : MonoBehaviour
 		achieventment_text.AddComponent<Text> ().font = Resources.Load <Font> (COMMON_FONT);
 		achieventment_text.GetComponent<Text> ().text = "Check your Achievements!";
 		achieventment_text.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter;
-		// The font size reuses the AD_REWARD constant, so changing that value also resizes these
-		// three captions.
-		achieventment_text.GetComponent<Text> ().fontSize = AD_REWARD;
+		achieventment_text.GetComponent<Text> ().fontSize = 30;
 		achieventment_text.GetComponent<Text> ().color = new Color (100f / 255f, 90f / 255f, 90f / 255f);
 		achieventment_text.GetComponent<RectTransform> ().offsetMax = new Vector2 (250, 50);
 		achieventment_text.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250, -50);
@@ -125,7 +123,7 @@ public partial class Game : MonoBehaviour
 		leader_txt.AddComponent<Text> ().font = Resources.Load <Font> (COMMON_FONT);
 		leader_txt.GetComponent<Text> ().text = "Check your Total Wins and Rank!";
 		leader_txt.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter;
-		leader_txt.GetComponent<Text> ().fontSize = AD_REWARD;
+		leader_txt.GetComponent<Text> ().fontSize = 30;
 		leader_txt.GetComponent<Text> ().color = new Color (100f / 255f, 90f / 255f, 90f / 255f);
 		leader_txt.GetComponent<RectTransform> ().offsetMax = new Vector2 (250, 50);
 		leader_txt.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250, -50);
@@ -158,7 +156,7 @@ public partial class Game : MonoBehaviour
 		review_txt.AddComponent<Text> ().font = Resources.Load <Font> (COMMON_FONT);
 		review_txt.GetComponent<Text> ().text = "Are you enjoying 'Triple Slots'? Please rate and review 'Triple Slots'!";
 		review_txt.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter;
-		review_txt.GetComponent<Text> ().fontSize = AD_REWARD;
+		review_txt.GetComponent<Text> ().fontSize = 30;
 		review_txt.GetComponent<Text> ().color = new Color (100f / 255f, 90f / 255f, 90f / 255f);
 		review_txt.GetComponent<RectTransform> ().offsetMax = new Vector2 (250, 100);
 		review_txt.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250, -100);

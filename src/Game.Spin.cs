@@ -58,7 +58,7 @@ public partial class Game : MonoBehaviour
 				// A lucky streak starts on the very first spin, or whenever the balance drops
 				// below ten full bets. Otherwise it starts by a small random chance that shrinks
 				// as the balance grows.
-				if(spin_count == 0 || _credit < _bet * MACHINE * PAYLINES * 10 || (_credit < 1000 && spin_count < HOURLY_REWARD && Random.Range(0, 100) < 20) || (_credit < 1000 && Random.Range(0, 1000) < 5) || (_credit >= 1000 && _credit < 5000 && Random.Range(0, 1000) < 4) || (_credit >= 5000 && Random.Range(0, 1000) < 3))
+				if(spin_count == 0 || _credit < _bet * MACHINE * PAYLINES * 10 || (_credit < 1000 && spin_count < 50 && Random.Range(0, 100) < 20) || (_credit < 1000 && Random.Range(0, 1000) < 5) || (_credit >= 1000 && _credit < 5000 && Random.Range(0, 1000) < 4) || (_credit >= 5000 && Random.Range(0, 1000) < 3))
 				{
 					// The int Random.Range excludes its maximum, so a streak lasts 5 to 9 spins,
 					// counted down once per spin below.

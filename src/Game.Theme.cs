@@ -43,12 +43,12 @@ public partial class Game : MonoBehaviour {
 			LUCKY_BONUS = 25;
 		}
 		else if (theme == Themes.deluxe) {
-			REEL[0] = new int[]{1,0,6,0,41,0,HOURLY_REWARD,0,32,0,2,0,52,0,2,0,31,0,40,0,51,0,AD_REWARD,0,2,0,42,0,6,0};
-			REEL[1] = new int[]{1,0,52,0,AD_REWARD,0,41,0,2,0,6,0,40,0,51,0,32,0,2,0,42,0,2,0,31,0,6,0,HOURLY_REWARD,0};
-			REEL[2] = new int[]{1,0,41,0,2,0,6,0,AD_REWARD,0,51,0,40,0,32,0,2,0,52,0,6,0,31,0,HOURLY_REWARD,0,42,0,2,0};
+			REEL[0] = new int[]{1,0,6,0,41,0,50,0,32,0,2,0,52,0,2,0,31,0,40,0,51,0,30,0,2,0,42,0,6,0};
+			REEL[1] = new int[]{1,0,52,0,30,0,41,0,2,0,6,0,40,0,51,0,32,0,2,0,42,0,2,0,31,0,6,0,50,0};
+			REEL[2] = new int[]{1,0,41,0,2,0,6,0,30,0,51,0,40,0,32,0,2,0,52,0,6,0,31,0,50,0,42,0,2,0};
 			MULTIPLE = 2;
-			LUCKY_BASE = AD_REWARD;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BASE = 30;
+			LUCKY_BONUS = 30;
 		}
 		else if (theme == Themes.tripledouble) {
 			REEL[0] = new int[]{1,0,6,0,7,0,5,0,2,0,7,0,3,0,8,0,6,0,7,0,5,0,4,0,6,0,8,0,4,0};
@@ -56,7 +56,7 @@ public partial class Game : MonoBehaviour {
 			REEL[2] = new int[]{1,0,6,0,5,0,7,0,8,0,5,0,6,0,4,0,7,0,8,0,5,0,7,0,6,0,4,0,3,0};
 			MULTIPLE = 3;
 			LUCKY_BASE = 35;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BONUS = 30;
 			current_position = "8|14|0";
 		}
 		else if (theme == Themes.rwb) {
@@ -65,21 +65,21 @@ public partial class Game : MonoBehaviour {
 			REEL[2] = new int[]{3,0,6,0,4,0,1,0,5,0,4,0,2,0,6,0,5,0,4,0,2,0,6,0,5,0,4,0,5,0,6,0};
 			MULTIPLE = 2;
 			LUCKY_BASE = 20;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BONUS = 30;
 		}
 		else if (theme == Themes.x10) {
-			REEL[0] = new int[]{1,0,6,0,40,0,HOURLY_REWARD,0,AD_REWARD,0,2,0,HOURLY_REWARD,0,2,0,AD_REWARD,0,40,0,HOURLY_REWARD,0,AD_REWARD,0,2,0,40,0,6,0,AD_REWARD,0,6,0,40,0,2,0,HOURLY_REWARD,0};
-			REEL[1] = new int[]{1,0,HOURLY_REWARD,0,AD_REWARD,0,40,0,2,0,6,0,40,0,HOURLY_REWARD,0,AD_REWARD,0,2,0,40,0,2,0,AD_REWARD,0,6,0,HOURLY_REWARD,0,2,0,40,0,HOURLY_REWARD,0,6,0,AD_REWARD,0};
-			REEL[2] = new int[]{1,0,40,0,2,0,6,0,AD_REWARD,0,HOURLY_REWARD,0,AD_REWARD,0,40,0,2,0,HOURLY_REWARD,0,6,0,AD_REWARD,0,HOURLY_REWARD,0,40,0,2,0,HOURLY_REWARD,0,2,0,6,0,AD_REWARD,0,40,0};
+			REEL[0] = new int[]{1,0,6,0,40,0,50,0,30,0,2,0,50,0,2,0,30,0,40,0,50,0,30,0,2,0,40,0,6,0,30,0,6,0,40,0,2,0,50,0};
+			REEL[1] = new int[]{1,0,50,0,30,0,40,0,2,0,6,0,40,0,50,0,30,0,2,0,40,0,2,0,30,0,6,0,50,0,2,0,40,0,50,0,6,0,30,0};
+			REEL[2] = new int[]{1,0,40,0,2,0,6,0,30,0,50,0,30,0,40,0,2,0,50,0,6,0,30,0,50,0,40,0,2,0,50,0,2,0,6,0,30,0,40,0};
 			MULTIPLE = 10;
-			LUCKY_BASE = AD_REWARD;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BASE = 30;
+			LUCKY_BONUS = 30;
 		}
 		else if (theme == Themes.x50) {
 			REEL[0] = new int[]{2,0,6,0,7,0,5,0,8,0,7,0,3,0,5,0,4,0,6,0,7,0,5,0,3,0,6,0,4,0,7,0,5,0,6,0,7,0};
 			REEL[1] = new int[]{2,0,7,0,5,0,6,0,8,0,6,0,4,0,7,0,3,0,5,0,6,0,7,0,3,0,5,0,4,0,6,0,7,0,5,0,6,0};
 			REEL[2] = new int[]{2,0,6,0,5,0,7,0,1,0,5,0,3,0,6,0,4,0,7,0,8,0,6,0,4,0,7,0,3,0,5,0,6,0,7,0,5,0};
-			MULTIPLE = HOURLY_REWARD;
+			MULTIPLE = 50;
 			MAX_BET = 2;
 			LUCKY_BASE = 35;
 			LUCKY_BONUS = 35;
@@ -91,8 +91,8 @@ public partial class Game : MonoBehaviour {
 			REEL[2] = new int[]{2,0,6,0,5,0,7,0,1,0,5,0,3,0,6,0,4,0,7,0,8,0,6,0,4,0,7,0,3,0,5,0,6,0,7,0,5,0};
 			MULTIPLE = 100;
 			MAX_BET = 2;
-			LUCKY_BASE = AD_REWARD;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BASE = 30;
+			LUCKY_BONUS = 30;
 			current_position = "0|0|8";
 		}
 
@@ -104,7 +104,7 @@ public partial class Game : MonoBehaviour {
 			PAYLINES = 9;
 			MAX_BET = 1;
 			LUCKY_BASE = 35;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BONUS = 30;
 		}
 		else if (theme == Themes.bigbonus) {
 			REEL[0] = new int[]{1,0,4,0,2,0,7,0,6,0,3,0,5,0,4,0,7,0,6,0,3,0,5,0,4,0,2,0,6,0,5,0};
@@ -115,7 +115,7 @@ public partial class Game : MonoBehaviour {
 			MULTIPLE = 3;
 			MAX_BET = 2;
 			LUCKY_BASE = 5;
-			LUCKY_BONUS = HOURLY_REWARD;
+			LUCKY_BONUS = 50;
 		}
 		else if (theme == Themes.x2345) {
 			REEL[0] = new int[]{5,0,6,0,7,0,9,0,8,0,4,0,9,0,8,0,7,0,9,0,8,0};
@@ -137,7 +137,7 @@ public partial class Game : MonoBehaviour {
 			MULTIPLE = 3;
 			MACHINE = 2;
 			LUCKY_BASE = 35;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BONUS = 30;
 			current_position = "10|0|4";
 		}
 		else if (theme == Themes.triplex4) {
@@ -147,7 +147,7 @@ public partial class Game : MonoBehaviour {
 			MULTIPLE = 3;
 			MACHINE = 4;
 			LUCKY_BASE = 35;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BONUS = 30;
 			current_position = "10|0|4";
 		}
 		else if (theme == Themes.triplex6) {
@@ -157,7 +157,7 @@ public partial class Game : MonoBehaviour {
 			MULTIPLE = 3;
 			MACHINE = 6;
 			LUCKY_BASE = 35;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BONUS = 30;
 			current_position = "10|0|4";
 		}
 		else if (theme == Themes.wildcherry) {
@@ -165,8 +165,8 @@ public partial class Game : MonoBehaviour {
 			REEL[1] = new int[]{1,0,5,0,3,0,4,0,2,0,4,0,5,0,3,0,2,0,4,0,2,0,3,0,5,0};
 			REEL[2] = new int[]{1,0,4,0,2,0,3,0,5,0,3,0,4,0,2,0,5,0,3,0,5,0,4,0,2,0};
 			MULTIPLE = 2;
-			LUCKY_BASE = AD_REWARD;
-			LUCKY_BONUS = AD_REWARD;
+			LUCKY_BASE = 30;
+			LUCKY_BONUS = 30;
 		}
 
 		// All per-machine state is sized by MACHINE after the theme is chosen, so the triplex

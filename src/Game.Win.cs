@@ -135,7 +135,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 5 || arr[0] == 1 || arr[0] == 2) && (arr[1] == 5 || arr[1] == 1 || arr[1] == 2) && (arr[2] == 5 || arr[2] == 1 || arr[2] == 2))
                 {
-                    score = AD_REWARD * _bet * (arr[0] == 1 ? MULTIPLE : arr[0] == 2 ? 2 : 1) * (arr[1] == 1 ? MULTIPLE : arr[1] == 2 ? 2 : 1) * (arr[2] == 1 ? MULTIPLE : arr[2] == 2 ? 2 : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
+                    score = 30 * _bet * (arr[0] == 1 ? MULTIPLE : arr[0] == 2 ? 2 : 1) * (arr[1] == 1 ? MULTIPLE : arr[1] == 2 ? 2 : 1) * (arr[2] == 1 ? MULTIPLE : arr[2] == 2 ? 2 : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 6 || arr[0] == 1 || arr[0] == 2) && (arr[1] == 6 || arr[1] == 1 || arr[1] == 2) && (arr[2] == 6 || arr[2] == 1 || arr[2] == 2))
                 {
@@ -189,7 +189,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if (arr[0] == 6 && arr[1] == 5 && arr[2] == 4)
                 {
-                    score = HOURLY_REWARD * _bet; type = Types.red_white_blue; pos = new int[] { 1, 1, 1 };
+                    score = 50 * _bet; type = Types.red_white_blue; pos = new int[] { 1, 1, 1 };
                 }
                 else if (arr[0] == 4 && arr[1] == 4 && arr[2] == 4)
                 {
@@ -238,11 +238,11 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 2 || arr[0] == 1) && (arr[1] == 2 || arr[1] == 1) && (arr[2] == 2 || arr[2] == 1))
                 {
-                    score = HOURLY_REWARD * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
+                    score = 50 * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] / 10 == 3 || arr[0] == 1) && (arr[1] / 10 == 3 || arr[1] == 1) && (arr[2] / 10 == 3 || arr[2] == 1))
                 {
-                    score = AD_REWARD * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
+                    score = 30 * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] / 10 == 4 || arr[0] == 1) && (arr[1] / 10 == 4 || arr[1] == 1) && (arr[2] / 10 == 4 || arr[2] == 1))
                 {
@@ -285,7 +285,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 4 || arr[0] == 2) && (arr[1] == 4 || arr[1] == 2) && (arr[2] == 4 || arr[2] == 2 || arr[2] == 1))
                 {
-                    score = HOURLY_REWARD * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_any; pos = new int[] { 1, 1, 1 };
+                    score = 50 * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_any; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 4 || arr[0] == 3 || arr[0] == 2) && (arr[1] == 4 || arr[1] == 3 || arr[1] == 2) && (arr[2] == 4 || arr[2] == 3 || arr[2] == 2 || arr[2] == 1))
                 {
@@ -293,7 +293,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 5 || arr[0] == 2) && (arr[1] == 5 || arr[1] == 2) && (arr[2] == 5 || arr[2] == 2 || arr[2] == 1))
                 {
-                    score = AD_REWARD * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
+                    score = 30 * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 6 || arr[0] == 2) && (arr[1] == 6 || arr[1] == 2) && (arr[2] == 6 || arr[2] == 2 || arr[2] == 1))
                 {
@@ -331,11 +331,11 @@ public partial class Game : MonoBehaviour
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 2 && arr[1] == 2 && (arr[2] == 2 || arr[2] == 1))
                 {
-                    score = HOURLY_REWARD * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = (arr[2] == 1 ? Types.triple_cherry : Types.triple_seven_white); pos = new int[] { 1, 1, 1 };
+                    score = 50 * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = (arr[2] == 1 ? Types.triple_cherry : Types.triple_seven_white); pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 3 || arr[0] == 2) && (arr[1] == 3 || arr[1] == 2) && (arr[2] == 3 || arr[2] == 2 || arr[2] == 1))
                 {
-                    score = AD_REWARD * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
+                    score = 30 * _bet * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 4 || arr[0] == 2) && (arr[1] == 4 || arr[1] == 2) && (arr[2] == 4 || arr[2] == 2 || arr[2] == 1))
                 {
@@ -384,7 +384,7 @@ public partial class Game : MonoBehaviour
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
                 {
-                    score = (_payline == PAYLINES ? 5000 : CREDITS); type = Types.super_triple__diamond; pos = new int[] { 1, 1, 1 };
+                    score = (_payline == PAYLINES ? 5000 : 2500); type = Types.super_triple__diamond; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 2 || arr[0] == 1) && (arr[1] == 2 || arr[1] == 1) && (arr[2] == 2 || arr[2] == 1))
                 {
@@ -426,7 +426,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 3 || arr[0] == 1) && (arr[1] == 3 || arr[1] == 1) && (arr[2] == 3 || arr[2] == 1))
                 {
-                    score = HOURLY_REWARD * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_any; pos = new int[] { 1, 1, 1 };
+                    score = 50 * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.triple_seven_any; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 2 || arr[0] == 3 || arr[0] == 1) && (arr[1] == 2 || arr[1] == 3 || arr[1] == 1) && (arr[2] == 2 || arr[2] == 3 || arr[2] == 1))
                 {
@@ -434,7 +434,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 4 || arr[0] == 1) && (arr[1] == 4 || arr[1] == 1) && (arr[2] == 4 || arr[2] == 1))
                 {
-                    score = AD_REWARD * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
+                    score = 30 * _bet * (arr[0] == 1 ? MULTIPLE : 1) * (arr[1] == 1 ? MULTIPLE : 1) * (arr[2] == 1 ? MULTIPLE : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 5 || arr[0] == 1) && (arr[1] == 5 || arr[1] == 1) && (arr[2] == 5 || arr[2] == 1))
                 {
@@ -476,7 +476,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 5 || arr[0] == 4) && (arr[1] == 5 || arr[1] == 4 || arr[1] == 3 || arr[1] == 2 || arr[1] == 1) && (arr[2] == 5 || arr[2] == 4))
                 {
-                    score = HOURLY_REWARD * _bet * (arr[0] == 4 ? 2 : 1) * (arr[1] < 5 ? (6 - arr[1]) : 1) * (arr[2] == 4 ? 2 : 1); type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
+                    score = 50 * _bet * (arr[0] == 4 ? 2 : 1) * (arr[1] < 5 ? (6 - arr[1]) : 1) * (arr[2] == 4 ? 2 : 1); type = Types.triple_seven_red; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 6 || arr[0] == 4) && (arr[1] == 6 || arr[1] == 4 || arr[1] == 3 || arr[1] == 2 || arr[1] == 1) && (arr[2] == 6 || arr[2] == 4))
                 {
@@ -488,7 +488,7 @@ public partial class Game : MonoBehaviour
                 }
                 else if ((arr[0] == 7 || arr[0] == 4) && (arr[1] == 7 || arr[1] == 4 || arr[1] == 3 || arr[1] == 2 || arr[1] == 1) && (arr[2] == 7 || arr[2] == 4))
                 {
-                    score = AD_REWARD * _bet * (arr[0] == 4 ? 2 : 1) * (arr[1] < 5 ? (6 - arr[1]) : 1) * (arr[2] == 4 ? 2 : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
+                    score = 30 * _bet * (arr[0] == 4 ? 2 : 1) * (arr[1] < 5 ? (6 - arr[1]) : 1) * (arr[2] == 4 ? 2 : 1); type = Types.awesome; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0] == 8 || arr[0] == 4) && (arr[1] == 8 || arr[1] == 4 || arr[1] == 3 || arr[1] == 2 || arr[1] == 1) && (arr[2] == 8 || arr[2] == 4))
                 {
@@ -523,7 +523,7 @@ public partial class Game : MonoBehaviour
                 int[][] arr = reel_item[machine];
                 if (arr[0][1] == 1 && arr[1][1] == 1 && arr[2][1] == 1)
                 {
-                    score = _bet == 3 ? 5000 : _bet == 2 ? CREDITS : 1000; type = Types.triple_cherry; pos = new int[] { 1, 1, 1 };
+                    score = _bet == 3 ? 5000 : _bet == 2 ? 2500 : 1000; type = Types.triple_cherry; pos = new int[] { 1, 1, 1 };
                 }
                 else if ((arr[0][0] == 1 || arr[0][1] == 1 || arr[0][2] == 1) && (arr[1][0] == 1 || arr[1][1] == 1 || arr[1][2] == 1) && (arr[2][0] == 1 || arr[2][1] == 1 || arr[2][2] == 1))
                 {
