@@ -42,7 +42,7 @@ public partial class Game : MonoBehaviour
 			creditNumber_game.GetComponent<Number>().SetNumber(_credit);
 			winNumber.GetComponent<Text>().text = "" + string.Format("{0:#,###0}", _win);
 			
-			if(_theme == 3)
+			if(_theme == (int)Themes.bigbonus)
 			{
 				GameObject bonusCover = GameObject.Find("BonusCover");
 				bonusCover.GetComponent<Image>().color = new Color(0.2f, 0.2f, 0.2f, 0.7f);
@@ -80,7 +80,7 @@ public partial class Game : MonoBehaviour
 			reel_index[m][1] = Random.Range(0, REEL[1].Length);
 			reel_index[m][2] = Random.Range(0, REEL[2].Length);
 
-			if(_theme == 2 || _theme == 4)
+			if(_theme == (int)Themes.triple || _theme == (int)Themes.deluxe)
 			{
 				// The unlucky branch draws from 2 to Length-2, because Random.Range's max is
 				// exclusive. Stops 0, 1 and the last index then only come from the lucky branch.
@@ -93,7 +93,7 @@ public partial class Game : MonoBehaviour
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][2] = Random.Range(0, REEL[2].Length);
 				else 					reel_index[m][2] = Random.Range(2, REEL[2].Length - 1);
 			}
-			else if(_theme == 6)
+			else if(_theme == (int)Themes.tripledouble)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][0] = Random.Range(0, REEL[0].Length);
 				else 					reel_index[m][0] = Random.Range(2, REEL[0].Length - 1);
@@ -104,7 +104,7 @@ public partial class Game : MonoBehaviour
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][2] = Random.Range(0, REEL[2].Length);
 				else 					reel_index[m][2] = Random.Range(2, REEL[2].Length - 1);
 			}
-			else if(_theme == 7)
+			else if(_theme == (int)Themes.rwb)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) {
 					reel_index[m][0] = Random.Range(0, REEL[0].Length);
@@ -126,7 +126,7 @@ public partial class Game : MonoBehaviour
 				}
 				else 					reel_index[m][2] = Random.Range(2, REEL[2].Length - 1);
 			}
-			else if(_theme == 9)
+			else if(_theme == (int)Themes.x50)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) {
 					reel_index[m][0] = Random.Range(0, REEL[0].Length);
@@ -157,7 +157,7 @@ public partial class Game : MonoBehaviour
 					if(reel_index[m][2] > 7) reel_index[m][2] += 1;
 				}
 			}
-			else if(_theme == 10)
+			else if(_theme == (int)Themes.x100)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) {
 					reel_index[m][0] = Random.Range(0, REEL[0].Length);
@@ -186,7 +186,7 @@ public partial class Game : MonoBehaviour
 					if(reel_index[m][2] > 7) reel_index[m][2] += 1;
 				}
 			}
-			else if(_theme == 11)
+			else if(_theme == (int)Themes.triple9)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][0] = Random.Range(0, REEL[0].Length);
 				else 					reel_index[m][0] = Random.Range(2, REEL[0].Length - 1);
@@ -209,7 +209,7 @@ public partial class Game : MonoBehaviour
 					}
 				}
 			}
-			else if(_theme == 3)
+			else if(_theme == (int)Themes.bigbonus)
 			{
 				// On the first spin of this theme the stops are scripted to even indexes, and
 				// exactly one of the three reels lands on index 0.
@@ -260,7 +260,7 @@ public partial class Game : MonoBehaviour
 					}
 					MULTIPLE = BONUS[bonus_index];
 			}
-			else if(_theme == 1)
+			else if(_theme == (int)Themes.x2345)
 			{
 				// Reels 1 and 3 get double the lucky chance on this theme.
 				if(Random.Range(0, 100) < LUCKY_CHANCE * 2) reel_index[m][0] = Random.Range(0, REEL[0].Length);
@@ -290,7 +290,7 @@ public partial class Game : MonoBehaviour
 					}
 				}
 			}
-			else if(_theme == 12 || _theme == 13 || _theme == 14)
+			else if(_theme == (int)Themes.triplex2 || _theme == (int)Themes.triplex4 || _theme == (int)Themes.triplex6)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][0] = Random.Range(0, REEL[0].Length);
 				else 					reel_index[m][0] = Random.Range(2, REEL[0].Length - 1);
@@ -301,7 +301,7 @@ public partial class Game : MonoBehaviour
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][2] = Random.Range(0, REEL[2].Length);
 				else 					reel_index[m][2] = Random.Range(2, REEL[2].Length - 1);
 			}
-			else if(_theme == 5)
+			else if(_theme == (int)Themes.wildcherry)
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][0] = Random.Range(0, REEL[0].Length);
 				else {
@@ -331,7 +331,7 @@ public partial class Game : MonoBehaviour
 				GetItem(m, i);
 			}
 
-			if(_theme == 4)
+			if(_theme == (int)Themes.deluxe)
 			{
 				// dollar reels
 				if(reel_item[m][0][1 - reel_adjust[m][0]] > 10 && reel_item[m][1][1 - reel_adjust[m][1]] > 10 && reel_item[m][2][1 - reel_adjust[m][2]] > 10)
@@ -365,7 +365,7 @@ public partial class Game : MonoBehaviour
 			
 			GetWin(m);
 			
-			if(_theme == 8)
+			if(_theme == (int)Themes.x10)
 			{
 				if(win_machine[m] > 0)
 				{
@@ -389,9 +389,9 @@ public partial class Game : MonoBehaviour
 				}
 			}
 
-			if(_theme == 3 && win_type[m][0] != Types.none && win_type[m][0] != Types.super_triple__bonus)
+			if(_theme == (int)Themes.bigbonus && win_type[m][0] != Types.none && win_type[m][0] != Types.super_triple__bonus)
 			{
-				// Theme 3 offers the bonus only when a win other than the bonus win has item 1 on
+				// bigbonus offers the bonus only when a win other than the bonus win has item 1 on
 				// the first payline.
 				if(reel_item[m][0][paylines[0][0]] == 1 || reel_item[m][1][paylines[0][1]] == 1 || reel_item[m][2][paylines[0][2]] == 1)
 				{

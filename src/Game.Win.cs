@@ -24,7 +24,7 @@ public partial class Game : MonoBehaviour
             Types type = Types.none;
             int score = 0;
 
-            if (_theme == 2 || _theme == 12 || _theme == 13 || _theme == 14)
+            if (_theme == (int)Themes.triple || _theme == (int)Themes.triplex2 || _theme == (int)Themes.triplex4 || _theme == (int)Themes.triplex6)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0]], reel_item[machine][1][paylines[pay][1]], reel_item[machine][2][paylines[pay][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
@@ -67,7 +67,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 4)
+            else if (_theme == (int)Themes.deluxe)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
@@ -110,7 +110,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 6)
+            else if (_theme == (int)Themes.tripledouble)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
@@ -164,7 +164,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 7)
+            else if (_theme == (int)Themes.rwb)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 2 && arr[2] == 3)
@@ -229,7 +229,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 8)
+            else if (_theme == (int)Themes.x10)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
@@ -272,7 +272,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 9)
+            else if (_theme == (int)Themes.x50)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 2 && arr[1] == 2 && (arr[2] == 2 || arr[2] == 1))
@@ -326,7 +326,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 10)
+            else if (_theme == (int)Themes.x100)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 2 && arr[1] == 2 && (arr[2] == 2 || arr[2] == 1))
@@ -379,7 +379,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 11)
+            else if (_theme == (int)Themes.triple9)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
@@ -413,7 +413,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 3)
+            else if (_theme == (int)Themes.bigbonus)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 1 && arr[1] == 1 && arr[2] == 1)
@@ -463,7 +463,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 1)
+            else if (_theme == (int)Themes.x2345)
             {
                 int[] arr = new int[3] { reel_item[machine][0][paylines[pay][0] - reel_adjust[machine][0]], reel_item[machine][1][paylines[pay][1] - reel_adjust[machine][1]], reel_item[machine][2][paylines[pay][2] - reel_adjust[machine][2]] };
                 if (arr[0] == 4 && arr[1] == 1 && arr[2] == 4)
@@ -518,7 +518,7 @@ public partial class Game : MonoBehaviour
                 }
             }
 
-            else if (_theme == 5)
+            else if (_theme == (int)Themes.wildcherry)
             {
                 int[][] arr = reel_item[machine];
                 if (arr[0][1] == 1 && arr[1][1] == 1 && arr[2][1] == 1)
