@@ -15,40 +15,36 @@ public partial class Game : MonoBehaviour
 		
 		// These locals are reused for each object of their kind. Objects that must be reached
 		// later are kept in fields such as betNumber, winNumber and spin.
-		GameObject machine,reel_panel,reel,reelCover,effect,number,gradation,bonus,bonusFrame,bonusCover,bonusGradation,betOne;
+		GameObject machine,reel_panel,reel,reelCover,effect,number,label,bonus,bonusFrame,bonusCover,bonusGradation,betOne;
 		
 		// The root fills W_WIDTH by W_HEIGHT, centred on the view. Everything else hangs under the
 		// background inside it, so destroying this root clears the whole screen.
-		GameObject wgo = new GameObject();
-		Image wimg = wgo.AddComponent<Image>();
-		wimg.sprite = Resources.Load<Sprite>("Images/pattern");
-		wgo.GetComponent<RectTransform>().offsetMin = new Vector2( -W_WIDTH/2f , -W_HEIGHT/2f );
-		wgo.GetComponent<RectTransform>().offsetMax = new Vector2( W_WIDTH/2f , W_HEIGHT/2f );
-		wgo.transform.SetParent(this.gameView.transform,false);
-		wgo.transform.localPosition = new Vector3(0,0,0);
+		GameObject root = new GameObject();
+		root.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/pattern");
+		root.GetComponent<RectTransform>().offsetMin = new Vector2( -W_WIDTH/2f , -W_HEIGHT/2f );
+		root.GetComponent<RectTransform>().offsetMax = new Vector2( W_WIDTH/2f , W_HEIGHT/2f );
+		root.transform.SetParent(this.gameView.transform,false);
+		root.transform.localPosition = new Vector3(0,0,0);
 		GameObject background = new GameObject();	//背景
-		Image bgimg = background.AddComponent<Image>();
-		bgimg.sprite = Resources.Load<Sprite>("Images/theme_"+theme+"/bg");
+		background.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/theme_"+theme+"/bg");
 		
 		background.GetComponent<Image>().SetNativeSize();
-		background.transform.SetParent(wgo.transform,false);
+		background.transform.SetParent(root.transform,false);
 		background.transform.localPosition = new Vector3(0,0,0);
 		
-		GameObject ToPlayButton = new GameObject();		//PlayScreenに戻る
-		Image imgToPlayScreen = ToPlayButton.AddComponent<Image>();
-		imgToPlayScreen.sprite = Resources.Load<Sprite>("Images/bt_setting");
-		ToPlayButton.GetComponent<Image>().SetNativeSize();
-		ToPlayButton.AddComponent<Button>().image = ToPlayButton.GetComponent<Image>();
-		ToPlayButton.GetComponent<Button>().onClick.AddListener(this.onSetting);
+		GameObject settingButton = new GameObject();		// settings
+		settingButton.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/bt_setting");
+		settingButton.GetComponent<Image>().SetNativeSize();
+		settingButton.AddComponent<Button>().image = settingButton.GetComponent<Image>();
+		settingButton.GetComponent<Button>().onClick.AddListener(this.onSetting);
 		// localPosition is set before SetParent, and with worldPositionStays false the value is
 		// kept as a position relative to the background. The same holds for the other buttons
 		// placed this way.
-		ToPlayButton.transform.localPosition = new Vector3(W_WIDTH/2f - 35,W_HEIGHT/2f - 35, 0);
-		ToPlayButton.transform.SetParent(background.transform,false);
+		settingButton.transform.localPosition = new Vector3(W_WIDTH/2f - 35,W_HEIGHT/2f - 35, 0);
+		settingButton.transform.SetParent(background.transform,false);
 		
 		GameObject backToMenu = new GameObject();		//バック
-		Image BackToMenuScreen = backToMenu.AddComponent<Image>();
-		BackToMenuScreen.sprite = Resources.Load<Sprite>("Images/bt_close");
+		backToMenu.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/bt_close");
 		backToMenu.GetComponent<Image>().SetNativeSize();
 		backToMenu.AddComponent<Button>().image = backToMenu.GetComponent<Image>();
 		backToMenu.GetComponent<Button>().onClick.AddListener(this.onBack);
@@ -191,13 +187,13 @@ public partial class Game : MonoBehaviour
 			}
 		}
 		
-		GameObject climb = new GameObject();		//上部枠メーター
-		climb.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
-		climb.GetComponent<Image>().type = Image.Type.Sliced;
-		climb.GetComponent<RectTransform>().offsetMax = new Vector2(32,28);
-		climb.GetComponent<RectTransform>().offsetMin = new Vector2(-32,-28);
-		climb.transform.SetParent(background.transform,false);
-		climb.transform.localPosition = new Vector3(theme == Themes.x2345 ? 200 : 215,-305,0);
+		GameObject meter = new GameObject();		//上部枠メーター
+		meter.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
+		meter.GetComponent<Image>().type = Image.Type.Sliced;
+		meter.GetComponent<RectTransform>().offsetMax = new Vector2(32,28);
+		meter.GetComponent<RectTransform>().offsetMin = new Vector2(-32,-28);
+		meter.transform.SetParent(background.transform,false);
+		meter.transform.localPosition = new Vector3(theme == Themes.x2345 ? 200 : 215,-305,0);
 		number = new GameObject();
 		number.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
 		// "8" is drawn dim behind the real value as the unlit-digit backdrop. The live number is
@@ -209,7 +205,7 @@ public partial class Game : MonoBehaviour
 		number.GetComponent<Text>().fontSize = 45;
 		number.GetComponent<RectTransform>().offsetMax = new Vector2(20,50);
 		number.GetComponent<RectTransform>().offsetMin = new Vector2(-20,-50);
-		number.transform.SetParent(climb.transform,false);
+		number.transform.SetParent(meter.transform,false);
 		number.transform.localPosition = new Vector3(0,5,0);
 		betNumber = new GameObject();	//BET数
 		betNumber.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
@@ -222,42 +218,42 @@ public partial class Game : MonoBehaviour
 		betNumber.AddComponent<Outline>().effectColor = new Color(150/255f,0/255f,0/255f);
 		betNumber.GetComponent<RectTransform>().offsetMax = new Vector2(20,50);
 		betNumber.GetComponent<RectTransform>().offsetMin = new Vector2(-20,-50);
-		betNumber.transform.SetParent(climb.transform,false);
+		betNumber.transform.SetParent(meter.transform,false);
 		betNumber.transform.localPosition = new Vector3(0,5,0);
-		gradation = new GameObject();
-		gradation.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-		gradation.GetComponent<Text>().text = theme == Themes.triple9 ? "BET LINES" : "BET";
-		gradation.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		gradation.GetComponent<Text>().fontSize = 25;
-		gradation.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
-		gradation.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
-		gradation.transform.SetParent(climb.transform,false);
-		gradation.transform.localPosition = new Vector3(0,40,0);
+		label = new GameObject();
+		label.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+		label.GetComponent<Text>().text = theme == Themes.triple9 ? "BET LINES" : "BET";
+		label.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+		label.GetComponent<Text>().fontSize = 25;
+		label.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
+		label.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
+		label.transform.SetParent(meter.transform,false);
+		label.transform.localPosition = new Vector3(0,40,0);
 		// With several machines a multiplier such as "x4" is shown beside the bet, since each
 		// machine takes the bet.
 		if(MACHINE > 1)	//枠の数
 		{
-			gradation = new GameObject();
-			gradation.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-			gradation.GetComponent<Text>().text = "x"+MACHINE;
-			gradation.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-			gradation.GetComponent<Text>().fontSize = 40;
-			gradation.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
-			gradation.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
-			gradation.transform.SetParent(climb.transform,false);
-			gradation.transform.localPosition = new Vector3(55,0,0);
+			label = new GameObject();
+			label.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+			label.GetComponent<Text>().text = "x"+MACHINE;
+			label.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+			label.GetComponent<Text>().fontSize = 40;
+			label.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
+			label.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
+			label.transform.SetParent(meter.transform,false);
+			label.transform.localPosition = new Vector3(55,0,0);
 		}
 		// Only x2345 has separate LINE and TOTAL meters. The other themes have only BET, WINNINGS
 		// and CREDITS.
 		if(theme == Themes.x2345)
 		{
-			climb = new GameObject();
-			climb.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
-			climb.GetComponent<Image>().type = Image.Type.Sliced;
-			climb.GetComponent<RectTransform>().offsetMax = new Vector2(32,28);
-			climb.GetComponent<RectTransform>().offsetMin = new Vector2(-32,-28);
-			climb.transform.SetParent(background.transform,false);
-			climb.transform.localPosition = new Vector3(122,-305,0);
+			meter = new GameObject();
+			meter.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
+			meter.GetComponent<Image>().type = Image.Type.Sliced;
+			meter.GetComponent<RectTransform>().offsetMax = new Vector2(32,28);
+			meter.GetComponent<RectTransform>().offsetMin = new Vector2(-32,-28);
+			meter.transform.SetParent(background.transform,false);
+			meter.transform.localPosition = new Vector3(122,-305,0);
 			number = new GameObject();
 			number.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
 			number.GetComponent<Text>().text = "8";
@@ -266,7 +262,7 @@ public partial class Game : MonoBehaviour
 			number.GetComponent<Text>().fontSize = 45;
 			number.GetComponent<RectTransform>().offsetMax = new Vector2(40,50);
 			number.GetComponent<RectTransform>().offsetMin = new Vector2(-40,-50);
-			number.transform.SetParent(climb.transform,false);
+			number.transform.SetParent(meter.transform,false);
 			number.transform.localPosition = new Vector3(0,5,0);
 			lineNumber = new GameObject();		//LINE数
 			lineNumber.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
@@ -277,25 +273,25 @@ public partial class Game : MonoBehaviour
 			lineNumber.AddComponent<Outline>().effectColor = new Color(150/255f,0/255f,0/255f);
 			lineNumber.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
 			lineNumber.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
-			lineNumber.transform.SetParent(climb.transform,false);
+			lineNumber.transform.SetParent(meter.transform,false);
 			lineNumber.transform.localPosition = new Vector3(0,5,0);
-			gradation = new GameObject();
-			gradation.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-			gradation.GetComponent<Text>().text = "LINE";
-			gradation.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-			gradation.GetComponent<Text>().fontSize = 25;
-			gradation.GetComponent<RectTransform>().offsetMax = new Vector2(150,50);
-			gradation.GetComponent<RectTransform>().offsetMin = new Vector2(-150,-50);
-			gradation.transform.SetParent(climb.transform,false);
-			gradation.transform.localPosition = new Vector3(0,40,0);
-			climb = new GameObject();	//TOTAL数
-			climb.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
-			climb.GetComponent<Image>().type = Image.Type.Sliced;
-			climb.GetComponent<RectTransform>().offsetMax = new Vector2(32,28);
-			climb.GetComponent<RectTransform>().offsetMin = new Vector2(-32,-28);
-			climb.GetComponent<Image>().color = new Color(1,1,0,1);
-			climb.transform.SetParent(background.transform,false);
-			climb.transform.localPosition = new Vector3(275,-305,0);
+			label = new GameObject();
+			label.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+			label.GetComponent<Text>().text = "LINE";
+			label.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+			label.GetComponent<Text>().fontSize = 25;
+			label.GetComponent<RectTransform>().offsetMax = new Vector2(150,50);
+			label.GetComponent<RectTransform>().offsetMin = new Vector2(-150,-50);
+			label.transform.SetParent(meter.transform,false);
+			label.transform.localPosition = new Vector3(0,40,0);
+			meter = new GameObject();	//TOTAL数
+			meter.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
+			meter.GetComponent<Image>().type = Image.Type.Sliced;
+			meter.GetComponent<RectTransform>().offsetMax = new Vector2(32,28);
+			meter.GetComponent<RectTransform>().offsetMin = new Vector2(-32,-28);
+			meter.GetComponent<Image>().color = new Color(1,1,0,1);
+			meter.transform.SetParent(background.transform,false);
+			meter.transform.localPosition = new Vector3(275,-305,0);
 			number = new GameObject();
 			number.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
 			number.GetComponent<Text>().text = "88";
@@ -304,7 +300,7 @@ public partial class Game : MonoBehaviour
 			number.GetComponent<Text>().fontSize = 45;
 			number.GetComponent<RectTransform>().offsetMax = new Vector2(20,50);
 			number.GetComponent<RectTransform>().offsetMin = new Vector2(-20,-50);
-			number.transform.SetParent(climb.transform,false);
+			number.transform.SetParent(meter.transform,false);
 			number.transform.localPosition = new Vector3(0,5,0);
 			totalNumber = new GameObject();
 			totalNumber.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
@@ -316,31 +312,31 @@ public partial class Game : MonoBehaviour
 			totalNumber.AddComponent<Outline>().effectColor = new Color(150/255f,0/255f,0/255f);
 			totalNumber.GetComponent<RectTransform>().offsetMax = new Vector2(20,50);
 			totalNumber.GetComponent<RectTransform>().offsetMin = new Vector2(-20,-50);
-			totalNumber.transform.SetParent(climb.transform,false);
+			totalNumber.transform.SetParent(meter.transform,false);
 			totalNumber.transform.localPosition = new Vector3(0,5,0);
-			gradation = new GameObject();
-			gradation.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-			gradation.GetComponent<Text>().text = "TOTAL";
-			gradation.GetComponent<Text>().color = new Color(1f,1f,0f,1);
-			gradation.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-			gradation.GetComponent<Text>().fontSize = 25;
-			gradation.GetComponent<RectTransform>().offsetMax = new Vector2(150,50);
-			gradation.GetComponent<RectTransform>().offsetMin = new Vector2(-150,-50);
-			gradation.transform.SetParent(climb.transform,false);
-			gradation.transform.localPosition = new Vector3(0,40,0);
+			label = new GameObject();
+			label.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+			label.GetComponent<Text>().text = "TOTAL";
+			label.GetComponent<Text>().color = new Color(1f,1f,0f,1);
+			label.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+			label.GetComponent<Text>().fontSize = 25;
+			label.GetComponent<RectTransform>().offsetMax = new Vector2(150,50);
+			label.GetComponent<RectTransform>().offsetMin = new Vector2(-150,-50);
+			label.transform.SetParent(meter.transform,false);
+			label.transform.localPosition = new Vector3(0,40,0);
 		}
-		climb = new GameObject();		//払い出し数
-		climb.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
+		meter = new GameObject();		//払い出し数
+		meter.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
 		// x2345 tints the meter yellow (blue channel 0). Other themes keep it white. The labels
 		// below follow the same rule.
-		climb.GetComponent<Image>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
-		climb.GetComponent<Image>().type = Image.Type.Sliced;
+		meter.GetComponent<Image>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
+		meter.GetComponent<Image>().type = Image.Type.Sliced;
 		// The width and position of the winnings and credit meters differ for x2345 to make room
 		// for the extra LINE and TOTAL meters.
-		climb.GetComponent<RectTransform>().offsetMax = new Vector2(theme == Themes.x2345 ? 70 : 75,28);
-		climb.GetComponent<RectTransform>().offsetMin = new Vector2(theme == Themes.x2345 ? -70 : -75,-28);
-		climb.transform.SetParent(background.transform,false);
-		climb.transform.localPosition = new Vector3((theme == Themes.x2345 ? 5 : 80), -305, 0);
+		meter.GetComponent<RectTransform>().offsetMax = new Vector2(theme == Themes.x2345 ? 70 : 75,28);
+		meter.GetComponent<RectTransform>().offsetMin = new Vector2(theme == Themes.x2345 ? -70 : -75,-28);
+		meter.transform.SetParent(background.transform,false);
+		meter.transform.localPosition = new Vector3((theme == Themes.x2345 ? 5 : 80), -305, 0);
 		number = new GameObject();
 		number.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
 		number.GetComponent<Text>().text = "88,888";
@@ -349,41 +345,41 @@ public partial class Game : MonoBehaviour
 		number.GetComponent<Text>().fontSize = 45;
 		number.GetComponent<RectTransform>().offsetMax = new Vector2(60,50);
 		number.GetComponent<RectTransform>().offsetMin = new Vector2(-60,-50);
-		number.transform.SetParent(climb.transform,false);
+		number.transform.SetParent(meter.transform,false);
 		number.transform.localPosition = new Vector3(0,5,0);
 		winNumber = new GameObject();
 		winNumber.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
 		// The format adds thousands separators and keeps at least one digit: 12345 becomes
 		// "12,345" and 0 becomes "0".
-		winNumber.GetComponent<Text>().text = string.Empty + string.Format("{0:#,###0}", _win);
+		winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", _win);
 		winNumber.GetComponent<Text>().alignment = TextAnchor.MiddleRight;
 		winNumber.GetComponent<Text>().color = Color.red;
 		winNumber.GetComponent<Text>().fontSize = 45;
 		winNumber.AddComponent<Outline>().effectColor = new Color(150/255f,0/255f,0/255f);
 		winNumber.GetComponent<RectTransform>().offsetMax = new Vector2(60,50);
 		winNumber.GetComponent<RectTransform>().offsetMin = new Vector2(-60,-50);
-		winNumber.transform.SetParent(climb.transform,false);
+		winNumber.transform.SetParent(meter.transform,false);
 		winNumber.transform.localPosition = new Vector3(0,5,0);
 		// TextAnimation animates the winnings display.
 		winNumber.AddComponent<TextAnimation>();
-		gradation = new GameObject();
-		gradation.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-		gradation.GetComponent<Text>().text = "WINNINGS";
-		gradation.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		gradation.GetComponent<Text>().fontSize = 25;
-		gradation.GetComponent<Text>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
-		gradation.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
-		gradation.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
-		gradation.transform.SetParent(climb.transform,false);
-		gradation.transform.localPosition = new Vector3(0,40,0);
-		climb = new GameObject();		//クレジット数
-		climb.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
-		climb.GetComponent<Image>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
-		climb.GetComponent<Image>().type = Image.Type.Sliced;
-		climb.GetComponent<RectTransform>().offsetMax = new Vector2(theme == Themes.x2345 ? 115 : 126,28);
-		climb.GetComponent<RectTransform>().offsetMin = new Vector2(theme == Themes.x2345 ? -115 : -126,-28);
-		climb.transform.SetParent(background.transform,false);
-		climb.transform.localPosition = new Vector3((theme == Themes.x2345 ? -190 : -150), -305, 0);
+		label = new GameObject();
+		label.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+		label.GetComponent<Text>().text = "WINNINGS";
+		label.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+		label.GetComponent<Text>().fontSize = 25;
+		label.GetComponent<Text>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
+		label.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
+		label.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
+		label.transform.SetParent(meter.transform,false);
+		label.transform.localPosition = new Vector3(0,40,0);
+		meter = new GameObject();		//クレジット数
+		meter.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/number_bg");
+		meter.GetComponent<Image>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
+		meter.GetComponent<Image>().type = Image.Type.Sliced;
+		meter.GetComponent<RectTransform>().offsetMax = new Vector2(theme == Themes.x2345 ? 115 : 126,28);
+		meter.GetComponent<RectTransform>().offsetMin = new Vector2(theme == Themes.x2345 ? -115 : -126,-28);
+		meter.transform.SetParent(background.transform,false);
+		meter.transform.localPosition = new Vector3((theme == Themes.x2345 ? -190 : -150), -305, 0);
 		number = new GameObject();
 		number.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
 		number.GetComponent<Text>().text = "888,888,888";
@@ -392,7 +388,7 @@ public partial class Game : MonoBehaviour
 		number.GetComponent<Text>().fontSize = 45;
 		number.GetComponent<RectTransform>().offsetMax = new Vector2(105,50);
 		number.GetComponent<RectTransform>().offsetMin = new Vector2(-105,-50);
-		number.transform.SetParent(climb.transform,false);
+		number.transform.SetParent(meter.transform,false);
 		number.transform.localPosition = new Vector3(0,5,0);
 		creditNumber_game = new GameObject();
 		creditNumber_game.AddComponent<Text>().font = Resources.Load<Font>(NUMBER_FONT);
@@ -408,18 +404,18 @@ public partial class Game : MonoBehaviour
 		creditNumber_game.AddComponent<Outline>().effectColor = new Color(150/255f,0/255f,0/255f);
 		creditNumber_game.GetComponent<RectTransform>().offsetMax = new Vector2(105,50);
 		creditNumber_game.GetComponent<RectTransform>().offsetMin = new Vector2(-105,-50);
-		creditNumber_game.transform.SetParent(climb.transform,false);
+		creditNumber_game.transform.SetParent(meter.transform,false);
 		creditNumber_game.transform.localPosition = new Vector3(0,5,0);
-		gradation = new GameObject();
-		gradation.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
-		gradation.GetComponent<Text>().text = "CREDITS";
-		gradation.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
-		gradation.GetComponent<Text>().fontSize = 25;
-		gradation.GetComponent<Text>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
-		gradation.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
-		gradation.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
-		gradation.transform.SetParent(climb.transform,false);
-		gradation.transform.localPosition = new Vector3(0,40,0);
+		label = new GameObject();
+		label.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
+		label.GetComponent<Text>().text = "CREDITS";
+		label.GetComponent<Text>().alignment = TextAnchor.MiddleCenter;
+		label.GetComponent<Text>().fontSize = 25;
+		label.GetComponent<Text>().color = new Color(1,1,theme == Themes.x2345 ? 0 : 1,1);
+		label.GetComponent<RectTransform>().offsetMax = new Vector2(100,50);
+		label.GetComponent<RectTransform>().offsetMin = new Vector2(-100,-50);
+		label.transform.SetParent(meter.transform,false);
+		label.transform.localPosition = new Vector3(0,40,0);
 		
 		if(theme == Themes.bigbonus)
 		{

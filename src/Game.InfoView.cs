@@ -85,16 +85,16 @@ public partial class Game : MonoBehaviour
 		});
 
 
-		GameObject achieventment_text = new GameObject ();
-		achieventment_text.AddComponent<Text> ().font = Resources.Load <Font> (COMMON_FONT);
-		achieventment_text.GetComponent<Text> ().text = "Check your Achievements!";
-		achieventment_text.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter;
-		achieventment_text.GetComponent<Text> ().fontSize = 30;
-		achieventment_text.GetComponent<Text> ().color = new Color (100f / 255f, 90f / 255f, 90f / 255f);
-		achieventment_text.GetComponent<RectTransform> ().offsetMax = new Vector2 (250, 50);
-		achieventment_text.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250, -50);
-		achieventment_text.transform.SetParent (dialog_bg.transform, false);
-		achieventment_text.transform.localPosition = new Vector3 (0, 170, 0);
+		GameObject achievement_text = new GameObject ();
+		achievement_text.AddComponent<Text> ().font = Resources.Load <Font> (COMMON_FONT);
+		achievement_text.GetComponent<Text> ().text = "Check your Achievements!";
+		achievement_text.GetComponent<Text> ().alignment = TextAnchor.MiddleCenter;
+		achievement_text.GetComponent<Text> ().fontSize = 30;
+		achievement_text.GetComponent<Text> ().color = new Color (100f / 255f, 90f / 255f, 90f / 255f);
+		achievement_text.GetComponent<RectTransform> ().offsetMax = new Vector2 (250, 50);
+		achievement_text.GetComponent<RectTransform> ().offsetMin = new Vector2 (-250, -50);
+		achievement_text.transform.SetParent (dialog_bg.transform, false);
+		achievement_text.transform.localPosition = new Vector3 (0, 170, 0);
 
 		GameObject achie_bt = new GameObject ();
 		achie_bt.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/bt_blue");

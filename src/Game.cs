@@ -150,17 +150,17 @@ public partial class Game : MonoBehaviour {
 	// init free view page.
 	void initFreeView() {
 		// background
-		GameObject bg5 = new GameObject ();
-		bg5.AddComponent<Image> ().canvasRenderer.SetColor (new Color (0f, 0f, 0f, 0.5f));
-		var bg_rect5 = bg5.GetComponent<RectTransform> ();
+		GameObject bg = new GameObject ();
+		bg.AddComponent<Image> ().canvasRenderer.SetColor (new Color (0f, 0f, 0f, 0.5f));
+		var bg_rect = bg.GetComponent<RectTransform> ();
 		// The offsets span the full window (W_WIDTH by W_HEIGHT) around the centre. This dark
 		// overlay at alpha 0.5 covers the screen behind the popup.
-		bg_rect5.offsetMin = new Vector2 (-W_WIDTH / 2, -W_HEIGHT / 2);
-		bg_rect5.offsetMax = new Vector2 (W_WIDTH / 2, W_HEIGHT / 2);
-		bg5.transform.SetParent (freeView.transform, false);
-		bg5.transform.localPosition = new Vector3(0, 0, 0);
+		bg_rect.offsetMin = new Vector2 (-W_WIDTH / 2, -W_HEIGHT / 2);
+		bg_rect.offsetMax = new Vector2 (W_WIDTH / 2, W_HEIGHT / 2);
+		bg.transform.SetParent (freeView.transform, false);
+		bg.transform.localPosition = new Vector3(0, 0, 0);
 
-		// baaner
+		// banner
 		GameObject banner = new GameObject ();
 		// A sliced sprite stretches the border of popup_empty to the 540 by 820 rect without
 		// distorting its corners.
@@ -168,31 +168,31 @@ public partial class Game : MonoBehaviour {
 		banner.GetComponent<Image> ().type = Image.Type.Sliced;
 		banner.GetComponent<RectTransform> ().offsetMax = new Vector2 (270f, 410f);
 		banner.GetComponent<RectTransform> ().offsetMin = new Vector2 (-270f, -410f);
-		banner.transform.SetParent (bg5.transform, false);
+		banner.transform.SetParent (bg.transform, false);
 		banner.transform.localPosition = Vector3.zero;
 
-		// banner lamp
-		GameObject lamp = new GameObject ();
-		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/txt_free_credits", typeof(Sprite)) as Sprite;
-		lamp.GetComponent<Image> ().SetNativeSize();
-		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
+		// title
+		GameObject button = new GameObject ();
+		button.AddComponent<Image> ().sprite = Resources.Load ("Images/txt_free_credits", typeof(Sprite)) as Sprite;
+		button.GetComponent<Image> ().SetNativeSize();
+		button.AddComponent<Button> ().image = button.GetComponent<Image>();
 		// The title image is also a button and closes the popup, just like the close button.
-		lamp.GetComponent<Button> ().onClick.AddListener (closeFreeCredits);
-		lamp.transform.SetParent (bg5.transform, false);
+		button.GetComponent<Button> ().onClick.AddListener (closeFreeCredits);
+		button.transform.SetParent (bg.transform, false);
 		// The banner offsets make its rect 540 by 820, so half its height is 410. This centres the
 		// title image on the top edge of the banner.
-		lamp.transform.localPosition = new Vector3 (0, banner.GetComponent<RectTransform> ().rect.size.y / 2);
+		button.transform.localPosition = new Vector3 (0, banner.GetComponent<RectTransform> ().rect.size.y / 2);
 
 		// close
-		lamp = new GameObject ();
-		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_close", typeof(Sprite)) as Sprite;
-		lamp.GetComponent<Image> ().SetNativeSize();
-		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
-		lamp.GetComponent<Button> ().onClick.AddListener (closeFreeCredits);
-		lamp.transform.SetParent (bg5.transform, false);
+		button = new GameObject ();
+		button.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_close", typeof(Sprite)) as Sprite;
+		button.GetComponent<Image> ().SetNativeSize();
+		button.AddComponent<Button> ().image = button.GetComponent<Image>();
+		button.GetComponent<Button> ().onClick.AddListener (closeFreeCredits);
+		button.transform.SetParent (bg.transform, false);
 		// Using half the width (270) and half the height (410) places the close button on the
 		// banner's top-right corner.
-		lamp.transform.localPosition = new Vector3 (banner.GetComponent<RectTransform> ().rect.size.x / 2, banner.GetComponent<RectTransform> ().rect.size.y / 2);
+		button.transform.localPosition = new Vector3 (banner.GetComponent<RectTransform> ().rect.size.x / 2, banner.GetComponent<RectTransform> ().rect.size.y / 2);
 
 		// credit
 		GameObject numberBG = new GameObject ();
@@ -258,17 +258,17 @@ public partial class Game : MonoBehaviour {
 		t.transform.localPosition = new Vector3 (0, 160, 0);
 
 		// collect credits button
-		lamp = new GameObject("HourlyObject");;
-		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
-		lamp.GetComponent<Image> ().type = Image.Type.Sliced;
-		lamp.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
-		lamp.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
-		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
-		lamp.GetComponent<Button> ().onClick.AddListener (getHourly);
+		button = new GameObject("HourlyObject");;
+		button.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
+		button.GetComponent<Image> ().type = Image.Type.Sliced;
+		button.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
+		button.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
+		button.AddComponent<Button> ().image = button.GetComponent<Image>();
+		button.GetComponent<Button> ().onClick.AddListener (getHourly);
 		// The local position is set before SetParent, but SetParent with false keeps local values.
 		// The button therefore ends up at (0, 80) relative to the banner.
-		lamp.transform.localPosition = new Vector3 (0, 80, 0);
-		lamp.transform.SetParent (banner.transform, false);
+		button.transform.localPosition = new Vector3 (0, 80, 0);
+		button.transform.SetParent (banner.transform, false);
 
 		// timer
 		ticks = DateTime.UtcNow.Ticks;
@@ -288,7 +288,7 @@ public partial class Game : MonoBehaviour {
 		t.AddComponent<Outline> ().effectColor = new Color (100f / 255, 90f / 255, 90f / 255, 0.3f);
 		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
 		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
-		t.transform.SetParent (lamp.transform, false);
+		t.transform.SetParent (button.transform, false);
 		t.transform.localPosition = new Vector3 (0, 5, 0);
 
 		// collect text
@@ -302,7 +302,7 @@ public partial class Game : MonoBehaviour {
 		t.AddComponent<Outline> ().effectColor = Color.black;
 		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
 		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
-		t.transform.SetParent (lamp.transform, false);
+		t.transform.SetParent (button.transform, false);
 		t.transform.localPosition = new Vector3 (0, 0, 0);
 
 
@@ -319,7 +319,7 @@ public partial class Game : MonoBehaviour {
 			hourlyGetText.enabled = false;
 			// The timer shows and the button stays disabled until the deadline passes. The popup's
 			// own state changes are expected to re-enable it.
-			lamp.GetComponent<Button> ().interactable = false;
+			button.GetComponent<Button> ().interactable = false;
 		}
 
 		// free credits text
@@ -335,15 +335,15 @@ public partial class Game : MonoBehaviour {
 		t.transform.localPosition = new Vector3 (0, -20, 0);
 
 		// activity daily button
-		lamp = new GameObject("DailyObject");;
-		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
-		lamp.GetComponent<Image> ().type = Image.Type.Sliced;
-		lamp.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
-		lamp.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
-		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
-		lamp.GetComponent<Button> ().onClick.AddListener (getDaily);
-		lamp.transform.localPosition = new Vector3 (0, -100, 0);
-		lamp.transform.SetParent (banner.transform, false);
+		button = new GameObject("DailyObject");;
+		button.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
+		button.GetComponent<Image> ().type = Image.Type.Sliced;
+		button.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
+		button.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
+		button.AddComponent<Button> ().image = button.GetComponent<Image>();
+		button.GetComponent<Button> ().onClick.AddListener (getDaily);
+		button.transform.localPosition = new Vector3 (0, -100, 0);
+		button.transform.SetParent (banner.transform, false);
 
 		// timer text
 		t = new GameObject ();
@@ -356,7 +356,7 @@ public partial class Game : MonoBehaviour {
 		t.AddComponent<Outline> ().effectColor = new Color (100f / 255, 90f / 255, 90f / 255, 0.3f);
 		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
 		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
-		t.transform.SetParent (lamp.transform, false);
+		t.transform.SetParent (button.transform, false);
 		t.transform.localPosition = new Vector3 (0, 5, 0);
 
 		// collect text
@@ -370,7 +370,7 @@ public partial class Game : MonoBehaviour {
 		t.AddComponent<Outline> ().effectColor = Color.black;
 		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
 		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
-		t.transform.SetParent (lamp.transform, false);
+		t.transform.SetParent (button.transform, false);
 		t.transform.localPosition = new Vector3 (0, 0, 0);
 		// The daily offer uses the same strict rule and the same shared snapshot as the timed
 		// bonus above.
@@ -382,7 +382,7 @@ public partial class Game : MonoBehaviour {
 			isDaily = false;
 			dailyText.enabled = true;
 			dailyGetText.enabled = false;
-			lamp.GetComponent<Button> ().interactable = false;
+			button.GetComponent<Button> ().interactable = false;
 		}
 		// free credits text
 		t = new GameObject ();
@@ -397,15 +397,15 @@ public partial class Game : MonoBehaviour {
 		t.transform.localPosition = new Vector3 (0, -210, 0);
 
 		// Video ad button
-		lamp = new GameObject("RewardAds");
-		lamp.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_green", typeof(Sprite)) as Sprite;
-		lamp.GetComponent<Image> ().type = Image.Type.Sliced;
-		lamp.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
-		lamp.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
-		lamp.AddComponent<Button> ().image = lamp.GetComponent<Image>();
-		lamp.GetComponent<Button> ().onClick.AddListener (onRewardAds);
-		lamp.transform.localPosition = new Vector3 (0, -300, 0);
-		lamp.transform.SetParent (banner.transform, false);
+		button = new GameObject("RewardAds");
+		button.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_green", typeof(Sprite)) as Sprite;
+		button.GetComponent<Image> ().type = Image.Type.Sliced;
+		button.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
+		button.GetComponent<RectTransform> ().offsetMin = new Vector2 (-158f, -30f);
+		button.AddComponent<Button> ().image = button.GetComponent<Image>();
+		button.GetComponent<Button> ().onClick.AddListener (onRewardAds);
+		button.transform.localPosition = new Vector3 (0, -300, 0);
+		button.transform.SetParent (banner.transform, false);
 
 		// timer text
 		t = new GameObject ();
@@ -419,7 +419,7 @@ public partial class Game : MonoBehaviour {
 		adText.fontSize = 35;
 		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (130f, 50f);
 		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-130f, -50f);
-		t.transform.SetParent (lamp.transform, false);
+		t.transform.SetParent (button.transform, false);
 		t.transform.localPosition = new Vector3 (0, 5, 0);
 
 		// collect text
@@ -433,7 +433,7 @@ public partial class Game : MonoBehaviour {
 		t.AddComponent<Outline> ().effectColor = Color.black;
 		t.GetComponent<RectTransform> ().offsetMax = new Vector2 (200f, 50f);
 		t.GetComponent<RectTransform> ().offsetMin = new Vector2 (-200f, -50f);
-		t.transform.SetParent (lamp.transform, false);
+		t.transform.SetParent (button.transform, false);
 		t.transform.localPosition = new Vector3 (0, 0, 0);
 		// isAdTimed records only that the ad cooldown has run out. The onRewardAds handler decides
 		// what happens on click.
@@ -443,12 +443,12 @@ public partial class Game : MonoBehaviour {
 			adWatchText.enabled = true;
 			// Unlike the other two offers, the ad button sets interactable explicitly in both
 			// branches.
-			lamp.GetComponent<Button> ().interactable = true;
+			button.GetComponent<Button> ().interactable = true;
 		}else{ // 還在算
 			isAdTimed = false;
 			adText.enabled = true;
 			adWatchText.enabled = false;
-			lamp.GetComponent<Button> ().interactable = false;
+			button.GetComponent<Button> ().interactable = false;
 		}
 
 		// free view 移到 window 外
