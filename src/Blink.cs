@@ -55,7 +55,7 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 		}
 	}
 
-	public void resumeBlick() {
+	public void resumeBlink() {
 		isPaused = false;
 	}
 
@@ -64,6 +64,6 @@ public class Blink : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 	}
 
 	public void OnPointerUp(PointerEventData data) {
-		resumeBlick ();
+		resumeBlink ();
 	}
 }

@@ -23,9 +23,7 @@ public partial class Game : MonoBehaviour
         {
             for (int j = 0; j < REEL_SIZE; j++)
             {
-                GameObject reel = GameObject.Find("Reel_" + i + "_" + j);
-                Reel reel_ = reel.GetComponent<Reel>();
-                reel_.spinReel(0.2f * j);
+                GameObject.Find("Reel_" + i + "_" + j).GetComponent<Reel>().spinReel(0.2f * j);
                 // A 1 marks the reel as moving. onReelStopped clears it and checks the maximum to
                 // see whether the whole machine has come to rest.
                 status_reel[i][j] = 1;
@@ -191,7 +189,7 @@ public partial class Game : MonoBehaviour
                 // onBonusStopped.
                 image = "Images/txt_spinbonus";
 
-                spin.GetComponent<Blink>().resumeBlick();
+                spin.GetComponent<Blink>().resumeBlink();
 
                 winNumber.GetComponent<Text>().text = "BO,NUS";
                 winNumber.GetComponent<TextAnimation>().StartBlink(winNumber.GetComponent<Text>(), 1.0f, 0.0f);
@@ -420,7 +418,7 @@ public partial class Game : MonoBehaviour
         _credit += _win;
         creditNumber_main.GetComponent<Number>().SetNumberWithAnimation(_credit);
         creditNumber_game.GetComponent<Number>().SetNumberWithAnimation(_credit);
-        winNumber.GetComponent<Text>().text = string.Empty + string.Format("{0:#,###0}", _win);
+        winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", _win);
         winNumber.GetComponent<TextAnimation>().PauseBlink(0f, 1f);
 
         //Save for resume
@@ -443,20 +441,20 @@ public partial class Game : MonoBehaviour
         }
 
         // Reads back the total written just above. The default only applies if that read fails.
-        int _winAll = SecurityPlayerPrefs.GetInt("WinAll", _win);
+        int winAll = SecurityPlayerPrefs.GetInt("WinAll", _win);
 
         // Scores and achievements are reported only for winning spins by a signed-in user.
         if (_win > 0 && Social.localUser.authenticated)
         {
-            Social.ReportScore(_winAll, GPGSIds.leaderboard_jackpot_amount, (bool success) =>
+            Social.ReportScore(winAll, GPGSIds.leaderboard_jackpot_amount, (bool success) =>
             {
                 if (success)
                 {
-                    Debug.Log("ReporotScore: Success");
+                    Debug.Log("ReportScore: Success");
                 }
                 else
                 {
-                    Debug.Log("ReporotScore: Fail");
+                    Debug.Log("ReportScore: Fail");
                 }
             });
 
@@ -861,14 +859,14 @@ public partial class Game : MonoBehaviour
                 // The in-game indicator only updates while the game view has content.
                 if (gameView.transform.childCount > 0)
                 {
-                    freeCredit_game.GetComponent<Blink>().resumeBlick();
+                    freeCredit_game.GetComponent<Blink>().resumeBlink();
                 }
             }
             else
             {
                 TimeSpan leftTime = new TimeSpan(hourly.Ticks - ticks);
                 // TimeSpan text is "hh:mm:ss.fffffff", so the first 8 characters give "hh:mm:ss".
-                hourlyText.text = string.Empty + leftTime.ToString().Substring(0, 8);
+                hourlyText.text = leftTime.ToString().Substring(0, 8);
             }
         }
 
@@ -885,13 +883,13 @@ public partial class Game : MonoBehaviour
 
                 if (gameView.transform.childCount > 0)
                 {
-                    freeCredit_game.GetComponent<Blink>().resumeBlick();
+                    freeCredit_game.GetComponent<Blink>().resumeBlink();
                 }
             }
             else
             {
                 TimeSpan leftTime = new TimeSpan(daily.Ticks - ticks);
-                dailyText.text = string.Empty + leftTime.ToString().Substring(0, 8);
+                dailyText.text = leftTime.ToString().Substring(0, 8);
             }
         }
 
@@ -907,7 +905,7 @@ public partial class Game : MonoBehaviour
 
                 if (gameView.transform.childCount > 0)
                 {
-                    freeCredit_game.GetComponent<Blink>().resumeBlick();
+                    freeCredit_game.GetComponent<Blink>().resumeBlink();
                 }
                 isAdTimed = true;
             }

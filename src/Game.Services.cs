@@ -333,13 +333,13 @@ public partial class Game : MonoBehaviour {
 		closeBanner();
 	}
 
-	private void playSound(AudioClip clip, float volumn = 1.0f, float delay = 0f){
+	private void playSound(AudioClip clip, float volume = 1.0f, float delay = 0f){
 		if (isSound) {
 			if (delay > 0) {
 				audioSource.clip = clip;
 				audioSource.PlayDelayed (delay);
 			}else{
-				audioSource.PlayOneShot (clip, volumn);
+				audioSource.PlayOneShot (clip, volume);
 			}
 		}
 	}
@@ -440,13 +440,13 @@ public partial class Game : MonoBehaviour {
 		}
 		
 		if (!paused) {
-			string bg = SecurityPlayerPrefs.GetString ("banner", string.Empty);
-			if (bg.CompareTo (string.Empty) == 0) {
-				bg = DateTime.UtcNow.ToString ();
-				SecurityPlayerPrefs.SetString ("banner", bg);
+			string bannerTime = SecurityPlayerPrefs.GetString ("banner", string.Empty);
+			if (bannerTime.CompareTo (string.Empty) == 0) {
+				bannerTime = DateTime.UtcNow.ToString ();
+				SecurityPlayerPrefs.SetString ("banner", bannerTime);
 			}
 			
-			if (DateTime.Parse (bg).AddHours (4).CompareTo (DateTime.UtcNow) < 0) {
+			if (DateTime.Parse (bannerTime).AddHours (4).CompareTo (DateTime.UtcNow) < 0) {
 				StartCoroutine (wwwBannerInfo ());
 			}
 		}

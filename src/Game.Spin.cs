@@ -40,7 +40,7 @@ public partial class Game : MonoBehaviour
 
 			creditNumber_main.GetComponent<Number>().SetNumber(_credit);
 			creditNumber_game.GetComponent<Number>().SetNumber(_credit);
-			winNumber.GetComponent<Text>().text = "" + string.Format("{0:#,###0}", _win);
+			winNumber.GetComponent<Text>().text = string.Format("{0:#,###0}", _win);
 			
 			if(_theme == (int)Themes.bigbonus)
 			{
@@ -305,22 +305,22 @@ public partial class Game : MonoBehaviour
 			{
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][0] = Random.Range(0, REEL[0].Length);
 				else {
-					int num = Random.Range(0, 100) < 40 ? 1 : 0;
+					int trim = Random.Range(0, 100) < 40 ? 1 : 0;
 					// With 40% odds both ends are trimmed by one more stop, so the pick is either
 					// 1 to Length-1 or 2 to Length-2.
-					reel_index[m][0] = Random.Range(1 + num, REEL[0].Length - num);
+					reel_index[m][0] = Random.Range(1 + trim, REEL[0].Length - trim);
 				}
 				
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][1] = Random.Range(0, REEL[1].Length);
 				else {
-					int num = Random.Range(0, 100) < 40 ? 1 : 0;
-					reel_index[m][1] = Random.Range(1 + num, REEL[1].Length - num);
+					int trim = Random.Range(0, 100) < 40 ? 1 : 0;
+					reel_index[m][1] = Random.Range(1 + trim, REEL[1].Length - trim);
 				}
 				
 				if(Random.Range(0, 100) < LUCKY_CHANCE) reel_index[m][2] = Random.Range(0, REEL[2].Length);
 				else {
-					int num = Random.Range(0, 100) < 40 ? 1 : 0;
-					reel_index[m][2] = Random.Range(1 + num, REEL[2].Length - num);
+					int trim = Random.Range(0, 100) < 40 ? 1 : 0;
+					reel_index[m][2] = Random.Range(1 + trim, REEL[2].Length - trim);
 				}
 			}
 			
@@ -338,15 +338,15 @@ public partial class Game : MonoBehaviour
 				{
 					if(Random.Range(0, 100) < 100 - LUCKY_CHANCE)
 					{
-						int temp = Random.Range(0, REEL_SIZE);
-						Debug.Log("Change " + (temp + 1) + "th reel");
+						int reel = Random.Range(0, REEL_SIZE);
+						Debug.Log("Change " + (reel + 1) + "th reel");
 						// The shift either moves the stop by one toward the dollar pair's other
 						// half or undoes the adjust by two. The next line wraps a result of -1 or
 						// Length back into range.
-						reel_index[m][temp] += reel_adjust[m][temp] == 0 ? (reel_item[m][temp][1 - reel_adjust[m][temp]] % 10 == 1 ? 1 : -1) : (-2 * reel_adjust[m][temp]);
-						reel_index[m][temp] = (reel_index[m][temp] + REEL[temp].Length) % REEL[temp].Length;
-						reel_adjust[m][temp] = 0;
-						GetItem(m, temp);
+						reel_index[m][reel] += reel_adjust[m][reel] == 0 ? (reel_item[m][reel][1 - reel_adjust[m][reel]] % 10 == 1 ? 1 : -1) : (-2 * reel_adjust[m][reel]);
+						reel_index[m][reel] = (reel_index[m][reel] + REEL[reel].Length) % REEL[reel].Length;
+						reel_adjust[m][reel] = 0;
+						GetItem(m, reel);
 					}
 				}
 				
@@ -355,10 +355,10 @@ public partial class Game : MonoBehaviour
 				{
 					if(Random.Range(0, 100) < 100 - LUCKY_CHANCE)
 					{
-						int temp = Random.Range(0, REEL_SIZE);
-						Debug.Log("Change " + (temp + 1) + "th reel");
-						reel_index[m][temp] = (reel_index[m][temp] + 1) % REEL[temp].Length;
-						GetItem(m, temp);
+						int reel = Random.Range(0, REEL_SIZE);
+						Debug.Log("Change " + (reel + 1) + "th reel");
+						reel_index[m][reel] = (reel_index[m][reel] + 1) % REEL[reel].Length;
+						GetItem(m, reel);
 					}
 				}
 			}

@@ -186,14 +186,14 @@ public partial class Game : MonoBehaviour {
 
 			// Positions are stored per theme number and per machine, with 1-based keys such as
 			// "Reel" + (int)theme + "_1", as updateResult saves them.
-			string[] aa = SecurityPlayerPrefs.GetString("Reel"+(int)theme+"_"+(k+1), current_position).Split('|');
+			string[] saved = SecurityPlayerPrefs.GetString("Reel"+(int)theme+"_"+(k+1), current_position).Split('|');
 
 			reel_index[k] = new int[3];
 			// int.Parse throws if a saved string is not a number, and a string with fewer than
 			// three parts fails on indexing.
-			reel_index[k][0] = int.Parse(aa[0]);
-			reel_index[k][1] = int.Parse(aa[1]);
-			reel_index[k][2] = int.Parse(aa[2]);
+			reel_index[k][0] = int.Parse(saved[0]);
+			reel_index[k][1] = int.Parse(saved[1]);
+			reel_index[k][2] = int.Parse(saved[2]);
 
 			reel_adjust[k] = new int[3];
 			status_reel[k] = new int[3];
