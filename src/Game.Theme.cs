@@ -182,21 +182,21 @@ public partial class Game : MonoBehaviour {
 		paylineImages = new List<GameObject>[MACHINE];
 
 		for (int k = 0; k < MACHINE; k++) {
-			reel_item[k] = new int[3][];
+			reel_item[k] = new int[REEL_SIZE][];
 
 			// Positions are stored per theme number and per machine, with 1-based keys such as
 			// "Reel" + (int)theme + "_1", as updateResult saves them.
 			string[] saved = SecurityPlayerPrefs.GetString("Reel"+(int)theme+"_"+(k+1), current_position).Split('|');
 
-			reel_index[k] = new int[3];
+			reel_index[k] = new int[REEL_SIZE];
 			// int.Parse throws if a saved string is not a number, and a string with fewer than
 			// three parts fails on indexing.
 			reel_index[k][0] = int.Parse(saved[0]);
 			reel_index[k][1] = int.Parse(saved[1]);
 			reel_index[k][2] = int.Parse(saved[2]);
 
-			reel_adjust[k] = new int[3];
-			status_reel[k] = new int[3];
+			reel_adjust[k] = new int[REEL_SIZE];
+			status_reel[k] = new int[REEL_SIZE];
 			// Win arrays hold one slot per payline: 9 for triple9 and x2345, otherwise 1.
 			win_type[k] = new Types[PAYLINES];
 			win_position[k] = new int[PAYLINES][];

@@ -29,7 +29,7 @@ public partial class Game : MonoBehaviour {
 	int MULTIPLE = 3;
 	int LUCKY_BASE;
 	int LUCKY_BONUS;
-	int[][] REEL = new int[3][];
+	int[][] REEL = new int[REEL_SIZE][];
 	int[] BONUS;
 	// rows of each payline: 0 the stop before the centre, 1 the centre, 2 the stop after
 	int[][] paylines = {
