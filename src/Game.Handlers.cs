@@ -788,22 +788,22 @@ public partial class Game : MonoBehaviour
         textObject.transform.SetParent(okObject.transform, false);
         textObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 
-        okObject = new GameObject();
-        okObject.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/bt_gray");
-        okObject.GetComponent<Image>().type = Image.Type.Sliced;
+        GameObject cancelObject = new GameObject();
+        cancelObject.AddComponent<Image>().sprite = Resources.Load<Sprite>("Images/bt_gray");
+        cancelObject.GetComponent<Image>().type = Image.Type.Sliced;
 
-        rect = okObject.GetComponent<RectTransform>();
+        rect = cancelObject.GetComponent<RectTransform>();
         rect.offsetMax = new Vector2(110f, 30f);
         rect.offsetMin = new Vector2(-110f, -30f);
 
-        okObject.AddComponent<Button>().image = okObject.GetComponent<Image>();
-        okObject.GetComponent<Button>().onClick.AddListener(() =>
+        cancelObject.AddComponent<Button>().image = cancelObject.GetComponent<Image>();
+        cancelObject.GetComponent<Button>().onClick.AddListener(() =>
         {
             Destroy(bg);
         }
         );
-        okObject.transform.localPosition = new Vector3(-120, -100f, 0);
-        okObject.transform.SetParent(go.transform, false);
+        cancelObject.transform.localPosition = new Vector3(-120, -100f, 0);
+        cancelObject.transform.SetParent(go.transform, false);
 
         textObject = new GameObject();
         textObject.AddComponent<Text>().font = Resources.Load<Font>(COMMON_FONT);
@@ -818,7 +818,7 @@ public partial class Game : MonoBehaviour
         rectx.offsetMax = new Vector2(200f, 50f);
         rectx.offsetMin = new Vector2(-200f, -50f);
 
-        textObject.transform.SetParent(okObject.transform, false);
+        textObject.transform.SetParent(cancelObject.transform, false);
         textObject.transform.localPosition = new Vector3(0f, 0f, 0f);
     }
 

@@ -11,7 +11,6 @@ using Application = UnityEngine.Application;
 
 public partial class Game : MonoBehaviour
 {
-    // FUNCTIONS
     private void GetWin(int machine)
     {
         win_position[machine] = new int[_payline][];
