@@ -188,11 +188,11 @@ public partial class Game : MonoBehaviour
 		leaderBt.transform.SetParent (bgImg.transform, false);
 		leaderBt.transform.localPosition = new Vector3 (-270, -400, 0);
 
-		GameObject bt_coin_main = new GameObject ();
-		bt_coin_main.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/coin_slot");
-		bt_coin_main.GetComponent<Image> ().SetNativeSize ();
-		bt_coin_main.transform.SetParent (bgImg.transform, false);
-		bt_coin_main.transform.localPosition = new Vector3 (-110, -400, 0);
+		GameObject coinSlot = new GameObject ();
+		coinSlot.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/coin_slot");
+		coinSlot.GetComponent<Image> ().SetNativeSize ();
+		coinSlot.transform.SetParent (bgImg.transform, false);
+		coinSlot.transform.localPosition = new Vector3 (-110, -400, 0);
 
 		// The coin, the FREE label and the plus button all call onFreeCredits, giving three tap
 		// targets for the same action.
@@ -203,21 +203,21 @@ public partial class Game : MonoBehaviour
 		freeCredit_main.GetComponent<Image> ().type = Image.Type.Filled;
 		freeCredit_main.AddComponent<Button> ().image = freeCredit_main.GetComponent<Image> ();
 		freeCredit_main.GetComponent<Button> ().onClick.AddListener (onFreeCredits);
-		freeCredit_main.transform.SetParent (bt_coin_main.transform, false);
+		freeCredit_main.transform.SetParent (coinSlot.transform, false);
 		freeCredit_main.transform.localPosition = new Vector3 (0, -10, 0);
 
-		GameObject bt_coinFrame = new GameObject ();
-		bt_coinFrame.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/coin_frame");
-		bt_coinFrame.GetComponent<Image> ().SetNativeSize ();
-		bt_coinFrame.transform.SetParent (bt_coin_main.transform, false);
-		bt_coinFrame.transform.localPosition = new Vector3 (0, 0f, 0f);
+		GameObject coinFrame = new GameObject ();
+		coinFrame.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/coin_frame");
+		coinFrame.GetComponent<Image> ().SetNativeSize ();
+		coinFrame.transform.SetParent (coinSlot.transform, false);
+		coinFrame.transform.localPosition = new Vector3 (0, 0f, 0f);
 
 		GameObject bt_free = new GameObject ();
 		bt_free.AddComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/txt_free");
 		bt_free.GetComponent<Image> ().SetNativeSize ();
 		bt_free.AddComponent<Button> ().image = bt_free.GetComponent<Image> ();
 		bt_free.GetComponent<Button> ().onClick.AddListener (onFreeCredits);
-		bt_free.transform.SetParent (bt_coin_main.transform, false);
+		bt_free.transform.SetParent (coinSlot.transform, false);
 		bt_free.transform.localPosition = new Vector3 (0, -40, 0f);
 		bt_free.transform.localScale = Vector3.one * 0.85f;
 
