@@ -320,10 +320,8 @@ public partial class Game : MonoBehaviour {
 	private void closeBanner(){
 		playSound (buttonSound);
 
-		GameObject bg = GameObject.Find ("BlackScreen");
-		Destroy (bg);
-		GameObject banner = GameObject.Find ("Banner");
-		Destroy (banner);
+		Destroy (GameObject.Find ("BlackScreen"));
+		Destroy (GameObject.Find ("Banner"));
 	
 		isBanner = false;
 	}
