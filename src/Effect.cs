@@ -48,7 +48,7 @@ public class Effect: MonoBehaviour {
 	public void StopPop() {
 		// The pop ends by shrinking to zero and destroying this object, so nothing may use it
 		// afterwards.
-		gameObject.transform.localScale = Vector3.one*0;
+		gameObject.transform.localScale = Vector3.zero;
 		timer = 0;
 		isRunningPop = false;
 		DestroyImmediate (gameObject);

@@ -258,7 +258,7 @@ public partial class Game : MonoBehaviour {
 		t.transform.localPosition = new Vector3 (0, 160, 0);
 
 		// collect credits button
-		button = new GameObject("HourlyObject");;
+		button = new GameObject("HourlyObject");
 		button.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
 		button.GetComponent<Image> ().type = Image.Type.Sliced;
 		button.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
@@ -335,7 +335,7 @@ public partial class Game : MonoBehaviour {
 		t.transform.localPosition = new Vector3 (0, -20, 0);
 
 		// activity daily button
-		button = new GameObject("DailyObject");;
+		button = new GameObject("DailyObject");
 		button.AddComponent<Image> ().sprite = Resources.Load ("Images/bt_blue", typeof(Sprite)) as Sprite;
 		button.GetComponent<Image> ().type = Image.Type.Sliced;
 		button.GetComponent<RectTransform> ().offsetMax = new Vector2 (158f, 30f);
